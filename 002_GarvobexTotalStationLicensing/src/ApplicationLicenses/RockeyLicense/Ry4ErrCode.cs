@@ -1,0 +1,45 @@
+namespace Garvobex.TotalStation.Licensing.ApplicationLicenses.RockeyLicense
+{
+  /// <summary>
+  /// Key errors share the 0x80300000 range, while network errors are small values starting at 0x3e9
+  /// (1001). The values must match the codes the driver returns.
+  /// </summary>
+  public enum Ry4ErrCode : uint
+  {
+    ERR_SUCCESS = 0x0,
+    ERR_NO_PARALLEL_PORT = 0x80300001,
+    ERR_NO_DRIVER = 0x80300002,
+    ERR_NO_ROCKEY = 0x80300003,
+    ERR_INVALID_PASSWORD = 0x80300004,
+    ERR_INVALID_PASSWORD_OR_ID = 0x80300005,
+    ERR_SETID = 0x80300006,
+    ERR_INVALID_ADDR_OR_SIZE = 0x80300007,
+    ERR_UNKNOWN_COMMAND = 0x80300008,
+    ERR_NOTBELEVEL3 = 0x80300009,
+    ERR_READ = 0x8030000a,
+    ERR_WRITE = 0x8030000b,
+    ERR_RANDOM = 0x8030000c,
+    ERR_SEED = 0x8030000d,
+    ERR_CALCULATE = 0x8030000e,
+    ERR_NO_OPEN = 0x8030000f,
+    ERR_OPEN_OVERFLOW = 0x80300010,
+    ERR_NOMORE = 0x80300011,
+    ERR_NEED_FIND = 0x80300012,
+    ERR_DECREASE = 0x80300013,
+    ERR_AR_BADCOMMAND = 0x80300014,
+    ERR_AR_UNKNOWN_OPCODE = 0x80300015,
+    ERR_AR_WRONGBEGIN = 0x80300016,
+    ERR_AR_WRONG_END = 0x80300017,
+    ERR_AR_VALUEOVERFLOW = 0x80300018,
+    ERR_NET_LOGINAGAIN = 0x3e9,
+    ERR_NET_NETERROR = 0x3ea,
+    ERR_NET_LOGIN = 0x3eb,
+    ERR_NET_INVALIDHANDLE = 0x3ec,
+    ERR_NET_BADHARDWARE = 0x3ed,
+    ERR_NET_REFUSE = 0x3ee,
+    ERR_NET_BADSERVER = 0x3ef,
+    ERR_UNKNOWN = 0x8030ffff,
+    ERR_RECEIVE_NULL = 0x80300100,
+    ERR_PRNPORT_BUSY = 0x80300101
+  }
+}

@@ -1,0 +1,7 @@
+namespace Garvobex.TotalStation.Licensing
+{
+    /// <summary>
+    /// Options that a service tools licence can cover.
+    /// </summary>
+    public enum ServiceToolsOptions { Application, Deflection, Precision, RigCalibration, TotalStationCalibration }
+}

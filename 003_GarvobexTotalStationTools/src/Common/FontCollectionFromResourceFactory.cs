@@ -1,0 +1,41 @@
+using System;
+using System.Drawing.Text;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+
+namespace Garvobex.TotalStation.Tools.Common
+{
+    public class FontCollectionFromResourceFactory
+    {
+        public PrivateFontCollection Create(string fontResourceName)
+        {
+            PrivateFontCollection privateFonts = new PrivateFontCollection();
+            AddFontFromResource(privateFonts, fontResourceName);
+
+            return privateFonts;
+        }
+
+        private void AddFontFromResource(PrivateFontCollection privateFontCollection, string fontResourceName)
+        {
+            byte[] fontBytes = GetFontResourceBytes(GetType().Assembly, fontResourceName);
+
+            IntPtr dataPointer = Marshal.AllocCoTaskMem(fontBytes.Length);
+
+            Marshal.Copy(fontBytes, 0, dataPointer, fontBytes.Length);
+            privateFontCollection.AddMemoryFont(dataPointer, fontBytes.Length);
+            Marshal.FreeCoTaskMem(dataPointer);
+        }
+
+        private static byte[] GetFontResourceBytes(Assembly assembly, string fontResourceName)
+        {
+            Stream fontStream = assembly.GetManifestResourceStream(fontResourceName);
+
+            byte[] fontBytes = new byte[fontStream.Length];
+            fontStream.Read(fontBytes, 0, (int)fontStream.Length);
+            fontStream.Close();
+
+            return fontBytes;
+        }
+    }
+}

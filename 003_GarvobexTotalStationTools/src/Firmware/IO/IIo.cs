@@ -1,0 +1,10 @@
+namespace Garvobex.TotalStation.Tools.Firmware.IO
+{
+    public interface IIo
+    {
+        /// <summary>
+        /// File reading behind an interface, given a path.
+        /// </summary>
+        string ReadFile(string path);
+    }
+}

@@ -1,0 +1,18 @@
+using Garvobex.TotalStation.Lib.GeoCom.TotalStation;
+using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic;
+
+namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoltecCabletecSimba
+{
+    public class BoltecCabletecSimbaSimulatorValuesCreator : ISimulatorValuesCreator
+    {
+        public void FillSimulator(TotalStationSimulator simulator)
+        {            
+            // Five points, the same values the Boltec simulator uses.
+            simulator.AddPoint(1,1,0 );
+            simulator.AddPoint(2,1,0 );
+            simulator.AddPoint(0.5,0,0 );
+            simulator.AddPoint(-3,0.5,0.5);
+            simulator.AddPoint(-2,-0.5,1 );
+        }
+    }
+}

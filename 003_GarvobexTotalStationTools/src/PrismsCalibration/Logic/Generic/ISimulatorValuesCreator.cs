@@ -1,0 +1,13 @@
+using Atlas.Common.AcMath;
+using Garvobex.TotalStation.Lib.GeoCom.TotalStation;
+
+namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic
+{
+    public interface ISimulatorValuesCreator
+    {
+        /// <summary>
+        /// Adds the fixed points for one calibration type to the simulator.
+        /// </summary>
+        void FillSimulator(TotalStationSimulator simulator);
+    }
+}
