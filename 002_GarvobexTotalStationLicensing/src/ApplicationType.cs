@@ -14,6 +14,8 @@ namespace Garvobex.TotalStation.Licensing
     RcsTrainer = 6,
     GroutManager = 7,
     ServiceTools = 8,
+    TotalStationServiceTool = ServiceTools,
+    TotalStationTools = ServiceTools,
     Rcs3AccessControlManager = 0xF,
     CareForMining = 0x10,
     DiarotWize = 0x11,

@@ -6,13 +6,17 @@ namespace Garvobex.TotalStation.Licensing
   public enum LicenseCheckStatus
   {
     Ok,
+    OK = Ok,
+    Sufficient = Ok,
     NoLicense,
+    Missing = NoLicense,
     TrialLicenseExpired,
     TrialLicense,
     NoHardwareKey,
     OfflineLicenseExpired,
     OfflineLicenseInvalid,
     UnknownError,
-    Undefined
+    Undefined,
+    DebugLicense
   }
 }

@@ -36,7 +36,8 @@ namespace Garvobex.TotalStation.Licensing.ApplicationLicenses
   {
     LPT,
     USB,
-    Unknown
+    Unknown,
+    Data
   }
 
   /// <summary>
@@ -51,6 +52,15 @@ namespace Garvobex.TotalStation.Licensing.ApplicationLicenses
     RockeyNetwork = 0x10,
     Offline = 0x20,
     Demo = 0x40,
-    Debug = 0x80
+    Debug = 0x80,
+    Sentinel_Local = SentinelLocal,
+    Sentinel_Network = SentinelNetwork,
+    Rockey_Local = RockeyLocal,
+    Rockey_Network = RockeyNetwork,
+    Network = RockeyNetwork,
+    NetworkTest = RockeyNetwork,
+    LicenseServer = RockeyNetwork,
+    LicenseServerProject = RockeyNetwork,
+    Dongle = Debug
   }
 }

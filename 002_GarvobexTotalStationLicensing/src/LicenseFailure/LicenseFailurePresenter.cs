@@ -1,7 +1,6 @@
 using System.Windows;
 using Atlas.Common.Wpf;
 using Garvobex.TotalStation.Licensing.LicenseSettings;
-using Garvobex.TotalStation.Licensing.Losep;
 using Garvobex.TotalStation.Licensing.Properties;
 
 namespace Garvobex.TotalStation.Licensing.LicenseFailure

@@ -1,3 +1,4 @@
+using Garvobex.TotalStation.Licensing.ApplicationLicenses.RockeyLicense.AcRockey;
 using Garvobex.TotalStation.Licensing.ApplicationLicenses.RockeyLicense.ZalvaVia;
 
 namespace Garvobex.TotalStation.Licensing.ApplicationLicenses.RockeyLicense
