@@ -2,9 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.IO;
-using Atlas.Common.Logic.Validation;
 using System.Windows;
-using Atlas.Common.Windows.Controls;
 
 namespace Garvobex.TotalStation.Lib.Common
 {

@@ -1,5 +1,4 @@
 using Atlas.Common;
-using Atlas.Common.Processes;
 using Atlas.Common.Threading;
 using Garvobex.TotalStation.Licensing;
 using Garvobex.TotalStation.Licensing.ApplicationLicenses;

@@ -1,13 +1,9 @@
 using System;
 using Atlas.Common.ManagerUtils;
-using Atlas.Common.Windows.Terminal;
 using Garvobex.TotalStation.Lib.GeoCom;
 using Garvobex.TotalStation.Lib.GeoCom.TotalStation;
 using Garvobex.TotalStation.Lib.ExtensionMethods;
 using System.Threading;
-using Atlas.Common.Utils.Extensions;
-using Atlas.Common.Windows.Controls;
-using Atlas.Common.Windows.Extensions;
 
 namespace Garvobex.TotalStation.Lib.Common
 {
@@ -29,6 +25,14 @@ namespace Garvobex.TotalStation.Lib.Common
             _totalStation = totalStation;
             _invokeHandler = invokeHandler;
             _toolbox = new TotalStationToolbox(_totalStation, _logger);
+        }
+
+        /// <summary>
+        /// Reports that the state moved on without an error.
+        /// </summary>
+        protected void FireMeasuringMessageChanged()
+        {
+            FireMeasuringMessageChanged(MeasuringMessageType.StateChanged, null);
         }
 
         protected void FireMeasuringMessageChanged(MeasuringMessageType messageType)

@@ -10,7 +10,14 @@ namespace Garvobex.TotalStation.Lib.Common
 
         Simulated,
 
-        Unknown
+        Unknown,
+
+        // Other names the tools use for the same modes.
+        Normal = Instrument,
+        Real = Instrument,
+        Simulation = Simulated,
+        Simulator = Simulated,
+        None = Unknown
 
     }
 }

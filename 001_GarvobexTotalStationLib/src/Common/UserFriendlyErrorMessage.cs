@@ -10,6 +10,7 @@ namespace Garvobex.TotalStation.Lib.Common
     public class UserFriendlyErrorMessage
     {
         readonly bool _showReturnCode;
+        readonly bool _showUpgradeMessage;
         
         public TotalStationRpcReturnCodeException Exception { get; private set; }
         public string Info { get; private set; }
@@ -38,6 +39,14 @@ namespace Garvobex.TotalStation.Lib.Common
         public bool ShowReturnCode
         {
             get { return _showReturnCode; }
+        }
+
+        /// <summary>
+        /// True if the message should also suggest upgrading.
+        /// </summary>
+        public bool ShowUpgradeMessage
+        {
+            get { return _showUpgradeMessage; }
         }
 
         /// <exception cref="ArgumentNullException"></exception>
@@ -78,6 +87,12 @@ namespace Garvobex.TotalStation.Lib.Common
         {
             Info = message;
             _showReturnCode = showReturnCode;
+        }
+
+        public UserFriendlyErrorMessage(string message, bool showUpgradeMessage, bool showReturnCode = true)
+            : this(message, showReturnCode)
+        {
+            _showUpgradeMessage = showUpgradeMessage;
         }
 
         public override string ToString()

@@ -18,5 +18,13 @@ namespace Garvobex.TotalStation.Lib.GeoCom
         BAP_PRISM_USER = 9,
         BAP_PRISM_NDS_TAPE = 10,
         BAP_PRISM_360_MPR122 = 12,
+        // Other names the tools use for the same instrument values.
+        UserPrism = BAP_PRISM_USER,
+        MiniPrism = BAP_PRISM_MINI,
+        MINIPRISM = BAP_PRISM_MINI,
+        BAP_PRISMTYPE_MINI = BAP_PRISM_MINI,
+        BAP_REFLECTIVE_TAPE = BAP_PRISM_TAPE,
+        MultiprismHighAccuracy = BAP_PRISM_360_GRZ7,
+        BAP_PRISM_WIDE = BAP_PRISM_360_GRZ7,
     }
 }

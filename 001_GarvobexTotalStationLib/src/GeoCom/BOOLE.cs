@@ -6,6 +6,8 @@ namespace Garvobex.TotalStation.Lib.GeoCom
     public enum BOOLE
     {
         FALSE = 0,
-        TRUE = 1
+        TRUE = 1,
+        False = FALSE,
+        True = TRUE
     }
 }

@@ -8,6 +8,14 @@ namespace Garvobex.TotalStation.Lib.GeoCom
         Remote = 0,
         Base = 1,
         FailedToCheck = -1000,
-        NotImplemented = -1001
+        NotImplemented = -1001,
+        /// <summary>
+        /// No radio handle: the instrument does not know the radio command.
+        /// </summary>
+        MD_NA = NotImplemented,
+        /// <summary>
+        /// No radio handle answered.
+        /// </summary>
+        MD_NONE = FailedToCheck
     }
 }

@@ -43,7 +43,9 @@ namespace Garvobex.TotalStation.Lib.GeoCom
         /// <summary>
         /// <br />Face 2 (Position2).</br>
         /// </summary>
-        TMC_FACE_2
+        TMC_FACE_2,
+        TMC_UP = TMC_FACE_1,
+        TMC_DOWN = TMC_FACE_2
     }
 
     /// <summary>
@@ -618,6 +620,12 @@ namespace Garvobex.TotalStation.Lib.GeoCom
         TPS_DEVICE_PS = 2048,
         /// <summary>: simulation</summary>
         TPS_DEVICE_SIM = 16384,
+        // Names the capability checks use for the same bits.
+        TPS1200_ATR = TPS_DEVICE_ATR,
+        TPS1200_MOTOR = TPS_DEVICE_MOT,
+        TPS1100_LASERPOINTER = TPS_DEVICE_LPNT,
+        TPS1100_RL = TPS_DEVICE_RL_EXT,
+        TPS1100_PS = TPS_DEVICE_PS,
     }
 
     /// <summary>
@@ -655,6 +663,7 @@ namespace Garvobex.TotalStation.Lib.GeoCom.TotalStation
         /// <summary>
         /// <br />battery empty, instrument is powered off afterwards</br>
         /// </summary>
-        Empty = 2
+        Empty = 2,
+        EmptyBattery = Empty
     }
 }

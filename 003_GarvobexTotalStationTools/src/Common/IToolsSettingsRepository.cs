@@ -1,5 +1,3 @@
-using Garvobex.TotalStation.Tools.ToolsSetting;
-
 namespace Garvobex.TotalStation.Tools.Common
 {
     public interface IToolsSettingsRepository

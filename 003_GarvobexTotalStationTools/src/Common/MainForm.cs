@@ -19,16 +19,12 @@ using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Settings;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoltecCabletecSimba;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Scaletec;
-using Garvobex.TotalStation.Tools.PrismsCalibration.UserControls.Cabletec;
-using Garvobex.TotalStation.Tools.Common.Measure;
 using MeasureType = Garvobex.TotalStation.Tools.PrismsCalibration.Logic.MeasureType;
 using Garvobex.TotalStation.Tools.Firmware.Logic;
 using Garvobex.TotalStation.Licensing.LicenseSettings;
 using Garvobex.TotalStation.Tools.Precision.Forms;
 using Atlas.Common.Io;
 using Garvobex.TotalStation.Tools.Precision.Logic;
-using Garvobex.TotalStation.Tools.Common.Communication;
-using Garvobex.TotalStation.Tools.Scooptram.Forms;
 
 namespace Garvobex.TotalStation.Tools.Common
 {

@@ -6,6 +6,7 @@ using Atlas.Common.ManagerUtils;
 using Atlas.Common.Reporting;
 using Atlas.Common.Reporting.OfficeInterop;
 using Garvobex.TotalStation.Tools.Common;
+using Garvobex.TotalStation.Tools.Precision.Logic;
 using Garvobex.TotalStation.Tools.Precision.Model;
 using Garvobex.TotalStation.Tools.Properties;
 using Word = Microsoft.Office.Interop.Word;

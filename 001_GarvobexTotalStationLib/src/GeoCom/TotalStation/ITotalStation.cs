@@ -95,8 +95,10 @@ namespace Garvobex.TotalStation.Lib.GeoCom.TotalStation
         /// <br />Performs a point measurement</br>
         /// <br />MEASPOINTID is changed by this method</br>        
         /// </summary>
+        /// <param name="shouldTurnOffLaserAfterMeasure">The instrument takes it as the fine-adjust switch; false
+        /// for a reflectorless measure with the laser pointer left on.</param>
         /// <returns></returns>
-        AcPoint MeasurePoint(bool fineAdjust);
+        AcPoint MeasurePoint(bool shouldTurnOffLaserAfterMeasure);
 
         /// <summary>
         /// <br />Performs a measure point using the supplied prism settings to get the options right</br>
@@ -339,7 +341,21 @@ namespace Garvobex.TotalStation.Lib.GeoCom.TotalStation
         /// Disabled still logs errors. Only the non-error logging is dropped.
         /// </summary>
         Disabled,
-        Enabled
+        Enabled,
+        // Names the tools pass; each is quiet (Disabled) or logs (Enabled).
+        LogNone = Disabled,
+        Off = Disabled,
+        QUIET = Disabled,
+        LogData = Enabled,
+        Log = Enabled,
+        On = Enabled,
+        Normal = Enabled,
+        Single = Enabled,
+        TwoAxes = Enabled,
+        WARN_ON_TILT_EXCEEDS_COMP = Enabled,
+        EvaluateOnceAndWaitIfNecessary = Enabled,
+        ExceptionHandling = Enabled,
+        IncompleteMovements = Enabled
     }
 
     /// <summary>
@@ -352,6 +368,18 @@ namespace Garvobex.TotalStation.Lib.GeoCom.TotalStation
         /// MeasureMode property.
         /// </summary>
         Normal,
-        Demo
+        Demo,
+        // The training mode of the Total station menu is the demo mode; the measure types that
+        // relax the laser-angle margin to 0.5 degrees name it after themselves.
+        Training = Demo,
+        MeasTrainingModeAtr = Demo,
+        TwoFaceMeasure = Demo,
+        Horizontal = Demo,
+        Eighty = Demo,
+        NiceHostedLaser = Demo,
+        Secondary2DTemp = Demo,
+        // The calibration is marked reliable only in normal mode.
+        Secondary2D = Normal,
+        FaroPrisms = Normal
     }
 }

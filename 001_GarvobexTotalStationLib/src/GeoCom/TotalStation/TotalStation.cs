@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Atlas.Common.AcMath;
 using Garvobex.TotalStation.Lib.Common;
-using Garvobex.TotalStation.Lib.Common.Calibrate;
 using Garvobex.TotalStation.Lib.GeoCom.TotalStation.Security;
 
 // ReSharper disable once CheckNamespace

@@ -79,9 +79,9 @@ namespace Garvobex.TotalStation.Tools.Common.ErrorHandling
                         using (var errorDialog = new ErrorHandlerDialog())
                         {
                             errorDialog.ShowDialog(sb.ToString(), ex.Message);
-                            // Only the Exit choice raises ApplicationExitRequested; any other
+                            // Only the Quit choice raises ApplicationExitRequested; any other
                             // result leaves the application running.
-                            if (errorDialog.ErrorDialogResult == ErrorDialogResult.Exit)
+                            if (errorDialog.ErrorDialogResult == ErrorDialogResult.Quit)
                             {
                                 FireApplicationExitRequested();
                             }

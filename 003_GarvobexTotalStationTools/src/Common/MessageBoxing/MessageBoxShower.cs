@@ -1,5 +1,3 @@
-using Atlas.Common.MessageBoxing;
-
 namespace Garvobex.TotalStation.Tools.Common.MessageBoxing
 {
     /// <summary>

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Atlas.Common.Io;
 using Garvobex.TotalStation.Lib.Common;
 using Garvobex.TotalStation.Tools.Deflection.Forms;
-using Garvobex.TotalStation.Tools.Deflection.Interface;
 using Garvobex.TotalStation.Tools.Deflection.Model;
 using Garvobex.TotalStation.Tools.Properties;
 

@@ -98,11 +98,11 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 
 		private static void DrawDescription(Graphics g, RectangleF area, DeflectionChartMode deflectionChartMode, PrismType prismType)
 		{
-			string s = ((prismType == PrismType.FeedDeflection) ? Resources.BOOM_DEFLECTION : Resources.FEED_DEFLECTION);
-			if (deflectionChartMode == DeflectionChartMode.Display)
+			string s = ((prismType == PrismType.Boom) ? Resources.BOOM_DEFLECTION : Resources.FEED_DEFLECTION);
+			if (deflectionChartMode == DeflectionChartMode.Application)
 			{
 				float x = area.X + area.Width - 30f;
-				new GraphicsDrawer(g).DrawString(s, x, area.Top + 2f, GraphicsTextAlign.BottomLeft, lineBreakOnSpace: false);
+				new GraphicsDrawer(g).DrawString(s, x, area.Top + 2f, GraphicsTextAlign.BottomLeft, fillWhiteBackground: false);
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 		private void InitializeVariables(PrismType prismType)
 		{
 			_font = new Font("MS Sans Serif", 8f * _sizeUpFactor);
-			_lineColor = ((prismType == PrismType.FeedDeflection) ? Color.Blue : Color.DarkGreen);
+			_lineColor = ((prismType == PrismType.Boom) ? Color.Blue : Color.DarkGreen);
 			_linePen = new Pen(_lineColor, 1f * _sizeUpFactor);
 			_lineBrush = new SolidBrush(_lineColor);
 			_grayPen = new Pen(Color.Gray, 1f * _sizeUpFactor);
@@ -202,7 +202,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 			{
 				g.DrawRectangle(_redPen, rect);
 			}
-			if (deflectionChartMode == DeflectionChartMode.Display && _measureData.State == DeflectionState.MeasureMatrix && i == _measureData.CurrentBoomIndex && j == _measureData.CurrentFeedIndex)
+			if (deflectionChartMode == DeflectionChartMode.Application && _measureData.State == DeflectionState.MeasureMatrix && i == _measureData.CurrentBoomIndex && j == _measureData.CurrentFeedIndex)
 			{
 				g.DrawEllipse(_blackPen, rect);
 			}
@@ -303,7 +303,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 			}
 			// Minimum scale is 30 mm for feed and 100 mm for boom, so small deflections are never
 			// stretched to full height.
-			int num2 = ((prismType == PrismType.FeedDeflection) ? 30 : 100);
+			int num2 = ((prismType == PrismType.Boom) ? 30 : 100);
 			if (num < num2)
 			{
 				num = num2;

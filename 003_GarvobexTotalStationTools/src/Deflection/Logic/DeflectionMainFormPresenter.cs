@@ -196,7 +196,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 
 		public void FakeFinishCurrentSeries()
 		{
-			if (_stateHandler.MeasureData.State == DeflectionState.Idle)
+			if (_stateHandler.MeasureData.State == DeflectionState.WaitingForMeasureInfo)
 			{
 				CreateNewFakeMeasure();
 			}
@@ -272,7 +272,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 		public void CreateNewMeasure()
 		{
 			// This warning is informational only; the new-measure flow continues after it.
-			if (_stateHandler.MeasureData.State != DeflectionState.Idle)
+			if (_stateHandler.MeasureData.State != DeflectionState.WaitingForMeasureInfo)
 			{
 				_messageBoxShower.Show(Resources.NEW_MEASURE_WARNING, Resources.INFORMATION, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 			}

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using Atlas.Extensions;
 using Garvobex.TotalStation.Tools.Deflection.Logic;
-using Garvobex.TotalStation.Lib.Extensions;
 using Garvobex.TotalStation.Lib.UserControls.Validation;
 
 namespace Garvobex.TotalStation.Tools.Deflection.UserControls

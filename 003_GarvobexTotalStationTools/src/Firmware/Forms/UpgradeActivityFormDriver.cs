@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Garvobex.TotalStation.Tools.Firmware.Forms
 {
-    class UpgradeActivityFormDriver : Logic.IForm
+    class UpgradeActivityFormDriver : IForm
     {
         /// <summary>
         /// AutoReset: the single signal set by the UI thread is used up by the one WaitOne in Show.

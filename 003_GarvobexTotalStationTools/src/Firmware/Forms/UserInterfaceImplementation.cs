@@ -7,7 +7,7 @@ using Res = Garvobex.TotalStation.Tools.Properties.Resources;
 
 namespace Garvobex.TotalStation.Tools.Firmware.Forms
 {
-    class UserInterfaceImplementation : Logic.IUserInterface
+    class UserInterfaceImplementation : IUserInterface
     {
         public bool WarnForLowBattery(CheckPowerResult powerInfo)
         {

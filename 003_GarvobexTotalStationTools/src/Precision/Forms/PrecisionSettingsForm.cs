@@ -1,10 +1,8 @@
 using Garvobex.TotalStation.Lib.GeoCom;
-using Garvobex.TotalStation.Lib.Log;
 using Garvobex.TotalStation.Lib.UserControls;
 using Garvobex.TotalStation.Lib.UserControls.Controls;
 using Garvobex.TotalStation.Lib.UserControls.Utils;
 using Garvobex.TotalStation.Lib.UserControls.Validation;
-using Garvobex.TotalStation.Tools.AppLogic;
 using Garvobex.TotalStation.Tools.Precision.Logic.Settings;
 using Garvobex.TotalStation.Tools.Properties;
 using System;

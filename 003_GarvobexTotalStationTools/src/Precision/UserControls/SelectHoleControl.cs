@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Garvobex.TotalStation.Tools.Precision.Model;
 using Garvobex.TotalStation.Tools.Common;
-using Garvobex.TotalStation.Tools.Common.Model.DrillPlans;
 
 namespace Garvobex.TotalStation.Tools.Precision.UserControls
 {
@@ -68,7 +67,7 @@ namespace Garvobex.TotalStation.Tools.Precision.UserControls
                 return;
             }
 
-            Hole hole = _measureData.MeasureInfo.DrillPlan.Holes.GetHoleByHoleNumber(holeNumber);
+            DrillPlanHole hole = _measureData.MeasureInfo.DrillPlan.Holes.GetHoleByHoleNumber(holeNumber);
             if (hole == null)
             {
                 MessageBox.Show(Properties.Resources.HOLE_NUMBER_DOES_NOT_EXISTS + ".");

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Garvobex.TotalStation.Tools.Precision.Forms;
 using Garvobex.TotalStation.Tools.Precision.Logic;
 using Garvobex.TotalStation.Tools.Precision.Model;
-using Garvobex.TotalStation.Tools.Common.Controls;
 using Garvobex.TotalStation.Tools.Common.Dialogs;
 
 namespace Garvobex.TotalStation.Tools.Precision.UserControls

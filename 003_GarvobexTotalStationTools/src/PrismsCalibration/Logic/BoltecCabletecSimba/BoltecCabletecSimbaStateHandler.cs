@@ -486,14 +486,14 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoltecCabletecSimb
             {
                 StateInfos.Add(new StateInfo
                 {
-                    State = (int)BoltecCabletecSimbaState.CenterPrismFirstMeasurement,
+                    State = (int)BoltecCabletecSimbaState.CenterPrismFirstMeasure,
                     StateName =  Resources.CENTER_PRISM_FIRST_MEASUREMENT,
                     LongInfo = ""
                 });
 
                 StateInfos.Add(new StateInfo
                 {
-                    State = (int)BoltecCabletecSimbaState.DifferenceBetweenCenterMeasurements,
+                    State = (int)BoltecCabletecSimbaState.MeasurementDifference,
                     StateName = Resources.DIFFERENCE_BETWEEN_CENTER_MEASUREMENTS,
                     LongInfo = ""
                 });

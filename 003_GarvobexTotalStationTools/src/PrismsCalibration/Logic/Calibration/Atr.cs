@@ -67,7 +67,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Calibration
         }
 
         /// <summary>
-        /// Adds the ATR step descriptions. The StartAtrCalibration entry lists the zero points
+        /// Adds the ATR step descriptions. The AtrShowInformation entry lists the zero points
         /// being determined, followed by the requirements, as dash-prefixed lines separated by
         /// Environment.NewLine.
         /// </summary>
@@ -76,7 +76,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Calibration
             var newLine = Environment.NewLine;
             stateInfos.Add(new StateInfo
             {
-                State = (int)CalibrationState.StartAtrCalibration,
+                State = (int)CalibrationState.AtrShowInformation,
                 StateName = Resources.ATR_CALIBRATION,
                 LongInfo =
                 Resources.ATR_CALIBRATION_INFORMATION + ":" + newLine +

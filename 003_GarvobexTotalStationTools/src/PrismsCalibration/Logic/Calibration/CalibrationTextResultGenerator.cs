@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Atlas.Common.Extensions;
 using Atlas.Common.Reporting.DataStructures.Tabular;
 using Garvobex.TotalStation.Lib.Common;
-using Garvobex.TotalStation.Lib.GeoCom.Lib;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic;
 using Garvobex.TotalStation.Tools.Properties;
 

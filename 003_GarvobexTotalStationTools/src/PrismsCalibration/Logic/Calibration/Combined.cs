@@ -1,7 +1,6 @@
 using Atlas.Common;
 using Garvobex.TotalStation.Lib.Common;
 using Garvobex.TotalStation.Lib.GeoCom;
-using Garvobex.TotalStation.Lib.GeoCom.Lib;
 using Garvobex.TotalStation.Lib.GeoCom.TotalStation;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic;
 using Garvobex.TotalStation.Tools.Properties;

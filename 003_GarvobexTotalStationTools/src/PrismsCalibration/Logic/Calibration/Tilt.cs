@@ -174,7 +174,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Calibration
       var nl = Environment.NewLine;
       stateInfos.Add( new StateInfo()
       {
-        State = ( int ) CalibrationState.TiltInformation,
+        State = ( int ) CalibrationState.TiltShowInformation,
         StateName = Resources.TILT_CALIBRATION,
         LongInfo = Resources.TILT_CALIBRATION_INFORMATION + ":" + nl
                    + nl + "- " + Resources.TILTING_AXIS_ERROR + "." + nl

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Atlas.Common.AcMath;
 using Garvobex.TotalStation.Lib.Common;
-using Garvobex.TotalStation.Lib.TunnelLine;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic;
 using Garvobex.TotalStation.Tools.Properties;
 

@@ -1,12 +1,6 @@
-using Garvobex.TotalStation.Lib.Domain.Connectivity.ONLINE;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic;
 using System.Windows.Forms;
-using Garvobex.TotalStation.Tools.PrismsCalibration.Data;
-using Garvobex.TotalStation.Tools.PrismsCalibration.Views;
-using Garvobex.TotalStation.Tools.Settings;
-using Atlas.Common.ExtensionMethods;
 using System.Globalization;
-using Garvobex.TotalStation.Tools.General;
 
 namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Direction
 {

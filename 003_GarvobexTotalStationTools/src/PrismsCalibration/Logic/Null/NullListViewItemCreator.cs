@@ -1,7 +1,5 @@
 using System.Windows;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic;
-using Atlas.Common.TypeExtensions.Core;
-using Atlas.Common.TypeExtensions.System.Windows.Media;
 
 namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Null
 {

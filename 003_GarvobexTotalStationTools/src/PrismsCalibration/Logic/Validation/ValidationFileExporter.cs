@@ -1,8 +1,5 @@
 using Garvobex.TotalStation.Lib.Common;
-using Garvobex.TotalStation.Lib.Utils;
 using Garvobex.TotalStation.Tools.Common;
-using Garvobex.TotalStation.Tools.Common.Services;
-using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Export;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic;
 using System;
 using System.Text;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoltecCabletecSimba;
 using Garvobex.TotalStation.Tools.Common.Wizard;
-using Garvobex.TotalStation.Tools.Common.Extensions;
 using Garvobex.TotalStation.Tools.Properties;
 using Atlas.Common.AcMath;
 

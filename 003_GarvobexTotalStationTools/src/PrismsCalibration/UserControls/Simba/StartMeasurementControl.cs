@@ -8,12 +8,9 @@ using System.Windows.Forms;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoltecCabletecSimba;
 using Garvobex.TotalStation.Tools.Common.Wizard;
-using Garvobex.TotalStation.Tools.Common.Extensions;
 using Garvobex.TotalStation.Tools.Properties;
-using Garvobex.TotalStation.Tools.PrismsCalibration.UserControls.ValidateMeasurement;
 
 using Atlas.Common.AcMath;
-using Garvobex.TotalStation.Lib.SerialControl;
 
 using Button = Garvobex.TotalStation.Tools.Common.Wizard.Button;
 

@@ -52,14 +52,14 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Scooptram.Articula
         /// <summary>
         /// Returns Nothing until all four points are set, and also when the result is NaN.
         /// </summary>
-        public Maybe<double> GetArticulationAngleOffsetInDegrees()
+        public Atlas.Common.Maybe<double> GetArticulationAngleOffsetInDegrees()
         {
             if (!_backWheelBack.HasValue() ||
                 !_backWheelFront.HasValue() ||
                 !_frontWheelBack.HasValue() ||
                 !_frontWheelFront.HasValue())
             {
-                return Maybe<double>.Nothing;
+                return Atlas.Common.Maybe<double>.Nothing;
             }
 
             // The Atan of the slope ignores direction, so swapping a pair gives the same angle,
@@ -75,8 +75,8 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Scooptram.Articula
 
             // NaN arises when both points of a pair coincide, which makes the slope 0/0.
             return !double.IsNaN(offsetInDegrees)
-                ? Maybe<double>.Just(offsetInDegrees)
-                : Maybe<double>.Nothing;
+                ? Atlas.Common.Maybe<double>.Just(offsetInDegrees)
+                : Atlas.Common.Maybe<double>.Nothing;
         }
     }
 }

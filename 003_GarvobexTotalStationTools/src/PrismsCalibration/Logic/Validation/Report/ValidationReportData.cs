@@ -21,7 +21,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Validation.Report
         public string GetResultString()
         {
             var rowList = GetResultRows();
-            return _rowConversion.ConvertToSingleString(rowList, textSeparator: ": ");
+            return _rowConversion.ConvertToSingleString(rowList, cellSeparator: ": ");
         }
 
         /// <summary>

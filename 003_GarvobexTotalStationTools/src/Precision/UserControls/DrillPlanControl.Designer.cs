@@ -1,0 +1,48 @@
+namespace Garvobex.TotalStation.Tools.Precision.UserControls
+{
+    partial class DrillPlanControl
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // DrillPlanControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.DoubleBuffered = true;
+            this.Name = "DrillPlanControl";
+            this.Size = new System.Drawing.Size(561, 461);
+            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnDrillPlanMouseClick);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}
