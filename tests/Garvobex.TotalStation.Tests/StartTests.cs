@@ -35,5 +35,38 @@ namespace Garvobex.TotalStation.Tests
             Assert.Equal(new[] { true, true }, prismTools);
             Assert.StartsWith("Prism Calibration Tool v", title);
         }
+    
+        /// <summary>
+        /// The Rig Calibration Tool with the licence and in the domain: its rig tools are shown.
+        /// </summary>
+        [Fact]
+        public void RigCalibrationToolMainWindowShowsTheRigToolsWhenLicensedInTheDomain()
+        {
+            MainForm mainForm = MainWindowHarness.StartSimulated(new RigCalibrationInDomain());
+
+            bool[] rigTools = UiThread.Invoke(() => new[]
+            {
+                MainWindowHarness.Find(mainForm, "deflectionMeasureMenuItem").Available,
+                MainWindowHarness.Find(mainForm, "precisionMeasureMenuItem").Available,
+                mainForm.scooptramToolStripMenuItemGroup.Available,
+                mainForm.totalStationCalibrationToolStripMenuItem.Available,
+                mainForm.demoFixpointMeasureToolStripMenuItem.Available
+            });
+            MainWindowHarness.Close(mainForm);
+
+            Assert.Equal(new[] { true, true, true, true, true }, rigTools);
+        }
+
+        /// <summary>
+        /// Outside the company domain the Rig Calibration Tool may not start.
+        /// </summary>
+        [Fact]
+        public void RigCalibrationToolDoesNotStartOutsideTheDomain()
+        {
+            var type = new RigCalibrationApplicationType(new ToolsAttributeReader());
+
+            Assert.False(type.IsAllowedToStart);
+            Assert.NotEmpty(type.StartErrorMessage);
+        }
     }
 }
