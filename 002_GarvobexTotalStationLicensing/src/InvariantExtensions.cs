@@ -29,18 +29,12 @@ namespace Garvobex.TotalStation
         }
 
         /// <summary>
-        /// Parses with '.' as decimal separator. With throwOnError false, text that is not a
-        /// number gives NaN instead of a FormatException.
+        /// Parses with '.' as decimal separator; with acceptComma a ',' counts as one too, as the
+        /// number boxes that call it accept "-12,5".
         /// </summary>
-        public static double ParseDoubleInvariant(this string text, bool throwOnError)
+        public static double ParseDoubleInvariant(this string text, bool acceptComma)
         {
-            if (throwOnError)
-            {
-                return double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture);
-            }
-
-            double value;
-            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : double.NaN;
+            return double.Parse(acceptComma ? text.Replace(',', '.') : text, NumberStyles.Float, CultureInfo.InvariantCulture);
         }
 
         public static bool ContainsInvariantIgnoreCase(this string text, string value)

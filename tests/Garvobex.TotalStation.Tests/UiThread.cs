@@ -74,6 +74,28 @@ namespace Garvobex.TotalStation.Tests
         }
 
         /// <summary>
+        /// Waits as WaitUntil does, answering with OK any message box the program shows meanwhile (where
+        /// the port is missing, or the settings are made anew on a first run).
+        /// </summary>
+        public static void WaitUntilAnsweringMessageBoxes(Func<bool> condition, string what, int seconds = 60)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!Invoke(condition))
+            {
+                if (IsMessageBoxOpenNow())
+                    AnswerMessageBox(DialogResult.OK);
+                if (DateTime.Now > end)
+                    throw new TimeoutException("Waited for " + what + "; open: " + string.Join(", ", OpenDialogTexts()));
+                Thread.Sleep(50);
+            }
+        }
+
+        private static bool IsMessageBoxOpenNow()
+        {
+            return Invoke(IsMessageBoxOpen);
+        }
+
+        /// <summary>
         /// Waits for a modal dialog of the type (MessageBox's form when null), lets the test work on it,
         /// then closes it with the result. Returns its title.
         /// </summary>
@@ -99,13 +121,35 @@ namespace Garvobex.TotalStation.Tests
         {
             TForm dialog = null;
             WaitUntil(() => (dialog = ModalDialogs().OfType<TForm>().FirstOrDefault(match)) != null, "a " + typeof(TForm).Name, seconds);
-            return Invoke(() =>
+            string text = Invoke(() =>
             {
                 work?.Invoke(dialog);
                 dialog.DialogResult = result;
                 dialog.Close();
                 return dialog.Text;
             });
+            // The next answer must not find this dialog while it is still closing.
+            WaitUntil(() => dialog.IsDisposed || !dialog.Visible, "the dialog to close");
+            return text;
+        }
+
+        /// <summary>
+        /// Cancels every modal dialog still open, innermost first.
+        /// </summary>
+        public static void CloseDialogs()
+        {
+            for (var i = 0; i < 20; i++)
+            {
+                Form dialog = Invoke(() => ModalDialogs().LastOrDefault());
+                if (dialog == null)
+                    return;
+                Invoke(() =>
+                {
+                    dialog.DialogResult = DialogResult.Cancel;
+                    dialog.Close();
+                });
+                WaitUntil(() => dialog.IsDisposed || !dialog.Visible, "a dialog to close");
+            }
         }
 
         public static List<string> OpenDialogTexts()

@@ -50,6 +50,8 @@ namespace Garvobex.TotalStation.Tools.Common
             bool allowNetworkLicenses = ApplicationTypeSingleton.Instance.IsAllowedToUseNetworkLicense;
 
             InitializeInvokeHandlerAndErrorHandler(mainForm);
+            Application.ThreadException += (sender, e) => ErrorHandler.ReportError(e.Exception);
+            ErrorHandler.ApplicationExitRequested += Application.Exit;
             bool initialized = ServiceToolsLicenseHandler.Instance.Initialize(allowOfflineLicenses, allowNetworkLicenses, ApplicationTypeSingleton.Instance.Name, new ErrorLoggerAdapter(new ErrorLogger()), mainForm);
             if (initialized)
             {

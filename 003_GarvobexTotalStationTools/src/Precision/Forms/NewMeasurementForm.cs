@@ -110,7 +110,7 @@ namespace Garvobex.TotalStation.Tools.Precision.Forms
                 string drillPlan = rigType.DrillPlan;
                 // Choosing a rig type overwrites any path picked with Browse, pointing at the
                 // bundled plan under PrecisionDrillPlans beside the assembly.
-                textBoxDrillPlan.Text = System.IO.Path.Combine(AcEnvironment.AssemblyDirectory, @"PrecisionDrillPlans\" + drillPlan);
+                textBoxDrillPlan.Text = System.IO.Path.Combine(AcEnvironment.AssemblyDirectory, "PrecisionDrillPlans", drillPlan);
             }
 
         }

@@ -24,7 +24,7 @@ namespace Garvobex.TotalStation.Tools.Precision.Logic
 
             };
 
-            measureInfo.DrillPlanFileName = Path.Combine(AcEnvironment.AssemblyDirectory,"PrecisionDrillPlans\\Bage_box.xml");
+            measureInfo.DrillPlanFileName = Path.Combine(AcEnvironment.AssemblyDirectory,"PrecisionDrillPlans","bage_box.xml");
             var drillPlanParser = new DrillPlanParser();
             measureInfo.DrillPlan = drillPlanParser.ParseDrillPlan(measureInfo.DrillPlanFileName);
             measureInfo.RigType.RhsEnabled = false;

@@ -135,7 +135,7 @@ namespace Garvobex.TotalStation.Tools.Precision.Logic
                 // The message box is shown through the invoke handler. The state then goes back to
                 // NavigateRearLaser, so both lasers are measured again.
                 _invokeHandler.Invoke((Action)(() => MessageBox.Show(
-                    Resources.MSG_VERTICAL_ANGLE_TO_LARGE + "\r\n" +
+                    string.Format(Resources.MSG_VERTICAL_ANGLE_TO_LARGE, "(" + verticalAngle.ToString("0.00", CultureInfo.InvariantCulture) + '\u00B0' + ")") + "\r\n" +
                     Resources.CURRENT_ANGLE + ": " + verticalAngle.ToString("0.00",
                     CultureInfo.InvariantCulture) + '\u00B0' + "\r\n" +
                     Resources.ERROR_LIMIT + ": " + 0.3.ToString("0.00",

@@ -259,8 +259,8 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Settings
 
             var boltecTag = settingsDoc.DocumentElement.SelectSingleNode("boltec");
 
-            _settings.Boltec.DistanceAboveOffsetInMillimeter = double.Parse(boltecTag.SelectSingleNode("distanceaboveoffset").InnerText, CultureInfo.InvariantCulture) / 1000;
-            _settings.Boltec.DistanceBelowOffsetInMillimeter = double.Parse(boltecTag.SelectSingleNode("distancebelowoffset").InnerText, CultureInfo.InvariantCulture) / 1000;
+            _settings.Boltec.DistanceAboveOffsetInMillimeter = double.Parse(boltecTag.SelectSingleNode("distanceaboveoffset").InnerText, CultureInfo.InvariantCulture);
+            _settings.Boltec.DistanceBelowOffsetInMillimeter = double.Parse(boltecTag.SelectSingleNode("distancebelowoffset").InnerText, CultureInfo.InvariantCulture);
 
             var boltecPrisms = PrismSettingsXmlHandler.ParsePrisms(boltecTag.SelectSingleNode("prisms"));
             _settings.Boltec.PrismSettingsRearDirection = boltecPrisms.GetByPosition("reardirection");

@@ -28,7 +28,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Scooptram.Laser
         {
             AcPoint scooptramVec = WheelBack - WheelFront;
             AcPoint laserVec = LaserBack - LaserFront;
-            return AcCalculations2D.ConvertToDegrees(laserVec.GetAngleInXYplane() - scooptramVec.GetAngleInXYplane());
+            return AcCalculations2D.AdjustAngleToMinus179And180Degrees(AcCalculations2D.ConvertToDegrees(laserVec.GetAngleInXYplane() - scooptramVec.GetAngleInXYplane()));
         }
     }
 }
