@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Atlas.Common.AcMath;
-using Atlas.Common.ManagerUtils;
 using Garvobex.TotalStation.Lib.Common;
 using Garvobex.TotalStation.Lib.GeoCom;
 using Garvobex.TotalStation.Lib.GeoCom.TotalStation;
@@ -18,6 +17,7 @@ using Garvobex.TotalStation.Tools.PrismsCalibration.UserControls;
 using Garvobex.TotalStation.Tools.PrismsCalibration.UserControls.Simba;
 using Garvobex.TotalStation.Tools.Properties;
 using Xunit;
+using static Garvobex.TotalStation.Tests.UiThread;
 
 namespace Garvobex.TotalStation.Tests
 {
@@ -34,14 +34,14 @@ namespace Garvobex.TotalStation.Tests
             MainForm mainForm = MainWindowHarness.StartSimulated(new PrismsCalibrationApplicationType(new ToolsAttributeReader()));
             PerformMeasureUserControl control = OpenMeasure(mainForm, "boltecHeightAdjustedToolStripMenuItem");
 
-            Steps(mainForm, control, 3); // bubble, rear and front direction tapes
-            Step(mainForm, control, () => UiThread.AnswerDialog<EnterOffsetValueForm>(DialogResult.OK, form =>
+            Steps(mainForm, 3); // bubble, rear and front direction tapes
+            MainWindowHarness.Step(mainForm, () => UiThread.AnswerDialog<EnterOffsetValueForm>(DialogResult.OK, form =>
             {
                 form.Controls["textBoxOffsetValue"].Text = "54,2";
                 ((Button)form.Controls["buttonOK"]).PerformClick();
             }));
-            Steps(mainForm, control, 2); // left and right prism
-            Step(mainForm, control, () => AnswerFileDialog(file));
+            Steps(mainForm, 2); // left and right prism
+            MainWindowHarness.Step(mainForm, () => AnswerFileDialog(file));
             List<string> results = Results(control);
             MainWindowHarness.Close(mainForm);
 
@@ -63,7 +63,7 @@ namespace Garvobex.TotalStation.Tests
             MainForm mainForm = MainWindowHarness.StartSimulated(new PrismsCalibrationApplicationType(new ToolsAttributeReader()));
 
             MainWindowHarness.Click(mainForm, "boltec3DAdjustedToolStripMenuItem");
-            Form wizard = WaitForDialog(f => f is GatherMeasurementParametersWizard, "the wizard");
+            Form wizard = WaitForDialog<GatherMeasurementParametersWizard>(answeringMessageBoxes: true);
             ClickButton(wizard, Resources.WIZARD_NEW_MEASURE);
             UiThread.Invoke(() =>
             {
@@ -75,17 +75,17 @@ namespace Garvobex.TotalStation.Tests
             });
             ClickButton(wizard, Resources.WIZARD_FINISH);
             PerformMeasureUserControl control = MeasureScreen(mainForm);
-            Steps(mainForm, control, 7); // rig level, bubble, rear and front tapes, zero, left and centre prisms
-            Step(mainForm, control, () => UiThread.AnswerMessageBox(DialogResult.OK)); // stored
+            Steps(mainForm, 7); // rig level, bubble, rear and front tapes, zero, left and centre prisms
+            MainWindowHarness.Step(mainForm, () => UiThread.AnswerMessageBox(DialogResult.OK)); // stored
 
             MainWindowHarness.Click(mainForm, "simbaCabletecToolStripMenuItem1");
-            wizard = WaitForDialog(f => f is GatherMeasurementParametersWizard, "the wizard");
+            wizard = WaitForDialog<GatherMeasurementParametersWizard>(answeringMessageBoxes: true);
             ClickButton(wizard, Resources.WIZARD_CONTINUE_MEASUREMENT); // the stored model is preset
             ClickButton(wizard, Resources.WIZARD_FINISH);
             UiThread.AnswerMessageBox(DialogResult.OK); // erase the data measured
             UiThread.WaitUntil(() => control.Controls.Find("currentStep", true)[0].Text == Resources.CHECK_RIG_LEVEL, "the second sequence");
-            Steps(mainForm, control, 7); // rig level, bubble, rear and front tapes, zero, right and centre prisms
-            Step(mainForm, control, () => AnswerFileDialog(file));
+            Steps(mainForm, 7); // rig level, bubble, rear and front tapes, zero, right and centre prisms
+            MainWindowHarness.Step(mainForm, () => AnswerFileDialog(file));
             List<string> results = Results(control);
             MainWindowHarness.Close(mainForm);
 
@@ -109,7 +109,7 @@ namespace Garvobex.TotalStation.Tests
             MainForm mainForm = MainWindowHarness.StartSimulated(new PrismsCalibrationApplicationType(new ToolsAttributeReader()));
             PerformMeasureUserControl control = OpenMeasure(mainForm, menuItemName);
 
-            Steps(mainForm, control, 5);
+            Steps(mainForm, 5);
             List<string> results = Results(control);
             bool canStep = UiThread.Invoke(() => control.Controls.Find("performStep", true)[0].Enabled);
             MainWindowHarness.Close(mainForm);
@@ -126,8 +126,8 @@ namespace Garvobex.TotalStation.Tests
             MainForm mainForm = MainWindowHarness.StartSimulated(new PrismsCalibrationApplicationType(new ToolsAttributeReader()));
             PerformMeasureUserControl control = OpenMeasure(mainForm, "scaletecToolStripMenuItem");
 
-            Steps(mainForm, control, 6); // bubble, rear, front and side lasers, left and right prism
-            Step(mainForm, control, () => AnswerFileDialog(file));
+            Steps(mainForm, 6); // bubble, rear, front and side lasers, left and right prism
+            MainWindowHarness.Step(mainForm, () => AnswerFileDialog(file));
             List<string> results = Results(control);
             MainWindowHarness.Close(mainForm);
 
@@ -206,14 +206,6 @@ namespace Garvobex.TotalStation.Tests
             Assert.Equal(expected.Z, actual.Z, 9);
         }
 
-        private class DirectInvokeHandler : IInvokeHandler
-        {
-            public void Invoke(Action methodDelegate)
-            {
-                methodDelegate();
-            }
-        }
-
         private static string NewDatabaseFilePath()
         {
             string folder = Path.Combine(Path.GetTempPath(), "BoltecSimbaScaletecJobTests", Guid.NewGuid().ToString("N"));
@@ -227,58 +219,21 @@ namespace Garvobex.TotalStation.Tests
             return MeasureScreen(mainForm);
         }
 
-        private static PerformMeasureUserControl MeasureScreen(MainForm mainForm)
-        {
-            return WaitFor(() => Descendants(mainForm).OfType<PerformMeasureUserControl>().FirstOrDefault(c => c.Visible), "the measure screen");
-        }
-
-        private static Form WaitForDialog(Func<Form, bool> match, string what)
-        {
-            return WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && match(f)), what);
-        }
-
         /// <summary>
-        /// Waits for what find finds; the message box that says the settings were restored (shown
+        /// The visible measure screen; the message box that says the settings were restored (shown
         /// when the settings file is first made) is answered on the way.
         /// </summary>
-        private static T WaitFor<T>(Func<T> find, string what) where T : class
+        private static PerformMeasureUserControl MeasureScreen(MainForm mainForm)
         {
-            T found = null;
-            UiThread.WaitUntil(() => UiThread.IsMessageBoxOpen() || (found = find()) != null, what);
-            if (found != null)
-                return found;
-            UiThread.AnswerMessageBox(DialogResult.OK);
-            return WaitFor(find, what);
+            PerformMeasureUserControl screen = null;
+            WaitUntilAnsweringMessageBoxes(() => !IsMessageBoxOpen() && (screen = Descendants(mainForm).OfType<PerformMeasureUserControl>().FirstOrDefault(c => c.Visible)) != null, "the measure screen");
+            return screen;
         }
 
-        private static IEnumerable<Control> Descendants(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in Descendants(child))
-                    yield return grandChild;
-            }
-        }
-
-        /// <summary>
-        /// Clicks the step button as a user does, once it can be clicked; the step runs on the state
-        /// handler's own thread and the main window is disabled until it completes. answer works on
-        /// the dialogs it opens.
-        /// </summary>
-        private static void Step(MainForm mainForm, PerformMeasureUserControl control, Action answer = null)
-        {
-            var button = (Button)control.Controls.Find("performStep", true)[0];
-            UiThread.WaitUntil(() => button.CanSelect, "the step button");
-            UiThread.Post(button.PerformClick);
-            answer?.Invoke();
-            UiThread.WaitUntil(() => mainForm.Enabled, "the step to complete");
-        }
-
-        private static void Steps(MainForm mainForm, PerformMeasureUserControl control, int count)
+        private static void Steps(MainForm mainForm, int count)
         {
             for (int i = 0; i < count; i++)
-                Step(mainForm, control);
+                MainWindowHarness.Step(mainForm);
         }
 
         /// <summary>
@@ -293,20 +248,6 @@ namespace Garvobex.TotalStation.Tests
         private static void ClickButton(Form dialog, string text)
         {
             UiThread.Post(() => Descendants(dialog).OfType<Button>().First(b => b.Text == text).PerformClick());
-        }
-
-        /// <summary>
-        /// Mono's file dialog is a form of its own: the path is typed into its file name box and
-        /// its Save button clicked.
-        /// </summary>
-        private static void AnswerFileDialog(string path)
-        {
-            Form dialog = WaitForDialog(f => f.GetType().Name == "DialogForm", "the file dialog");
-            UiThread.Invoke(() =>
-            {
-                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                dialog.AcceptButton.PerformClick();
-            });
         }
 
         /// <summary>

@@ -22,6 +22,7 @@ using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.RigLaser;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Settings;
 using Garvobex.TotalStation.Tools.Properties;
 using Xunit;
+using static Garvobex.TotalStation.Tests.UiThread;
 
 namespace Garvobex.TotalStation.Tests
 {
@@ -59,16 +60,10 @@ namespace Garvobex.TotalStation.Tests
             OpenMeasure(mainForm, menuItem);
 
             while (UiThread.Invoke(() => Find<Button>(mainForm, "performStep").Text) != Resources.CREATE_PARAMETER_FILE + "...")
-                PerformStep(mainForm);
+                MainWindowHarness.Step(mainForm);
             string[] results = UiThread.Invoke(() => Find<ListView>(mainForm, "listViewMeasureData").Items.Cast<ListViewItem>()
                 .Select(item => item.SubItems.Count > 3 ? item.SubItems[3].Text : "").ToArray());
-            UiThread.Post(() => Find<Button>(mainForm, "performStep").PerformClick());
-            UiThread.AnswerDialog<Form>(DialogResult.OK, dialog =>
-            {
-                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
-                dialog.AcceptButton.PerformClick();
-            });
-            UiThread.WaitUntil(() => mainForm.Enabled, "the file to be written");
+            MainWindowHarness.Step(mainForm, () => AnswerFileDialog(fileName));
             MainWindowHarness.Close(mainForm);
 
             for (int prism = 0; prism < prisms.Length; prism += 3)
@@ -97,7 +92,7 @@ namespace Garvobex.TotalStation.Tests
             OpenMeasure(mainForm, "rigLaserToolStripMenuItem");
 
             while (UiThread.Invoke(() => Find<Button>(mainForm, "performStep").Enabled))
-                PerformStep(mainForm);
+                MainWindowHarness.Step(mainForm);
             ListViewItem[] items = UiThread.Invoke(() => Find<ListView>(mainForm, "listViewMeasureData").Items.Cast<ListViewItem>().ToArray());
             string currentStep = UiThread.Invoke(() => Find<Label>(mainForm, "currentStep").Text);
             MainWindowHarness.Close(mainForm);
@@ -239,20 +234,6 @@ namespace Garvobex.TotalStation.Tests
         {
             MainWindowHarness.Click(mainForm, menuItem);
             UiThread.WaitUntil(() => Find<Button>(mainForm, "performStep")?.Text != Resources.PERFORM_STEP, "the measure screen");
-        }
-
-        /// <summary>
-        /// Clicks the step's button; the window is disabled until the step has run on its own thread.
-        /// </summary>
-        private static void PerformStep(MainForm mainForm)
-        {
-            UiThread.Post(() => Find<Button>(mainForm, "performStep").PerformClick());
-            UiThread.WaitUntil(() => mainForm.Enabled, "the step to finish");
-        }
-
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return root.Controls.Find(name, true).OfType<T>().FirstOrDefault();
         }
 
         /// <summary>

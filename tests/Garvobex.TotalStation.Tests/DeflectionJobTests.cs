@@ -22,6 +22,7 @@ using Garvobex.TotalStation.Tools.Deflection.Logic.Settings;
 using Garvobex.TotalStation.Tools.Deflection.Model;
 using Garvobex.TotalStation.Tools.Deflection.UserControls;
 using Xunit;
+using static Garvobex.TotalStation.Tests.UiThread;
 
 namespace Garvobex.TotalStation.Tests
 {
@@ -53,12 +54,9 @@ namespace Garvobex.TotalStation.Tests
 
                 MainWindowHarness.Click(mainForm, "deflectionSettingsMenuItem");
                 // Where no settings file is there yet, the defaults are written and the user told so.
-                UiThread.WaitUntil(() => Open<DeflectionSettingsForm>() != null || UiThread.IsMessageBoxOpen(), "the deflection settings");
-                if (UiThread.IsMessageBoxOpen())
-                    AnswerMessageBox();
-                var settingsForm = WaitFor<DeflectionSettingsForm>();
+                var settingsForm = WaitForDialog<DeflectionSettingsForm>(answeringMessageBoxes: true);
                 Click(settingsForm, "buttonAdd");
-                var editDialog = WaitFor<EditRigDistancesDialog>();
+                var editDialog = WaitForDialog<EditRigDistancesDialog>();
                 UiThread.Invoke(() => Find<TextBox>(editDialog, "textBoxName").Text = "BUT " + id);
                 CreateAll(editDialog, "doubleArrayDisplayControlBoomDistances", "2", 5);
                 CreateAll(editDialog, "doubleArrayDisplayControlFeedDistances", "1,6", 5);
@@ -88,7 +86,7 @@ namespace Garvobex.TotalStation.Tests
                     boomTypes.SelectedItem = boomTypes.Items.Cast<object>().Single(i => i.ToString() == "BUT " + id);
                     Find<Button>(f, "buttonOK").PerformClick();
                 });
-                var tool = UiThread.Invoke(() => All(mainForm).OfType<DeflectionToolUserControl>().Single());
+                var tool = UiThread.Invoke(() => Descendants(mainForm).OfType<DeflectionToolUserControl>().Single());
                 Click(tool.SeriesControlPanel.ButtonNewSeries);
                 Answer<NewSeriesForm>(f =>
                 {
@@ -116,17 +114,13 @@ namespace Garvobex.TotalStation.Tests
                 Assert.True(ChartPixels(tool.DeflectionChartControl, Color.DarkGreen) > 50, "feed points on the chart");
 
                 Click(tool.SeriesControlPanel.ButtonFinishCurrentSeries);
-                AnswerMessageBox();
+                AnswerMessageBox(DialogResult.OK);
                 UiThread.WaitUntil(() => tool.SeriesControlPanel.groupBoxSaveToDisc.Visible, "the series to finish");
                 Assert.Single(BackupFiles(), file => Path.GetFileName(file).StartsWith("Rig_" + id + "_"));
 
                 Click(tool.SeriesControlPanel.ButtonCreateReport);
-                Answer<Form>(d =>
-                {
-                    All(d).OfType<ComboBox>().Single(c => c.Text == "DeflectionReport.doc").Text = reportFile;
-                    All(d).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-                }, d => d.Modal);
-                UiThread.WaitUntil(() => File.Exists(reportFile) && Open<Form>(f => f.Modal) == null, "the report");
+                AnswerFileDialog(reportFile);
+                UiThread.WaitUntil(() => File.Exists(reportFile) && OpenForm<Form>(f => f.Modal) == null, "the report");
                 var report = File.ReadAllText(reportFile);
                 Assert.Contains("Rig " + id, report);
                 Assert.Contains("| 2.000 (m) | Feed | 80 | 97 | 140 | 134 | 164 |", report);
@@ -140,9 +134,9 @@ namespace Garvobex.TotalStation.Tests
                     Find<Button>(f, "buttonOK").PerformClick();
                 });
                 MainWindowHarness.Click(mainForm, "deflectionMeasureMenuItem");
-                AnswerMessageBox();
-                AnswerMessageBox();
-                var newMeasurementForm = WaitFor<NewMeasurementForm>();
+                AnswerMessageBox(DialogResult.OK);
+                AnswerMessageBox(DialogResult.OK);
+                var newMeasurementForm = WaitForDialog<NewMeasurementForm>();
                 Click(newMeasurementForm, "loadAutoBackup");
                 Func<DeflectionAutoBackupDialog, ListViewItem> ownBackup = d => Find<ListView>(d, "listViewBackups").Items.Cast<ListViewItem>().FirstOrDefault(item => item.SubItems[1].Text == "Rig " + id);
                 Answer<DeflectionAutoBackupDialog>(d =>
@@ -364,61 +358,15 @@ namespace Garvobex.TotalStation.Tests
             });
         }
 
-        private static TForm Open<TForm>(Func<TForm, bool> match = null) where TForm : Form
-        {
-            return Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
-        }
-
-        private static TForm WaitFor<TForm>(Func<TForm, bool> match = null) where TForm : Form
-        {
-            TForm form = null;
-            UiThread.WaitUntil(() => (form = Open(match)) != null, "a " + typeof(TForm).Name);
-            return form;
-        }
-
         /// <summary>
         /// Works on a dialog as a user does (its own buttons close it) and waits until it has closed,
         /// so the next wait can't find it again.
         /// </summary>
         private static void Answer<TForm>(Action<TForm> work, Func<TForm, bool> match = null) where TForm : Form
         {
-            TForm form = WaitFor(match);
+            TForm form = WaitForDialog(match);
             UiThread.Invoke(() => work(form));
             UiThread.WaitUntil(() => !form.Visible, "the " + form.GetType().Name + " to close");
-        }
-
-        private static void AnswerMessageBox()
-        {
-            Answer<Form>(f =>
-            {
-                f.DialogResult = DialogResult.OK;
-                f.Close();
-            }, f => f.GetType().Name == "MessageBoxForm");
-        }
-
-        private static void Click(Button button)
-        {
-            UiThread.Post(button.PerformClick);
-        }
-
-        private static void Click(Control root, string name)
-        {
-            UiThread.Post(() => Find<Button>(root, name).PerformClick());
-        }
-
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return All(root).OfType<T>().First(c => c.Name == name);
-        }
-
-        private static IEnumerable<Control> All(Control root)
-        {
-            foreach (Control child in root.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                    yield return grandChild;
-            }
         }
     }
 }

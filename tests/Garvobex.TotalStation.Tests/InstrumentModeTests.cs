@@ -13,6 +13,7 @@ using Garvobex.TotalStation.Tools.ApplicationTypes;
 using Garvobex.TotalStation.Tools.Common;
 using Garvobex.TotalStation.Tools.Common.Dialogs;
 using Xunit;
+using static Garvobex.TotalStation.Tests.UiThread;
 
 namespace Garvobex.TotalStation.Tests
 {
@@ -114,15 +115,13 @@ namespace Garvobex.TotalStation.Tests
             MainWindowHarness.Click(mainForm, "toolStripMenuItem4");
             UiThread.AnswerDialog<ComPortDialog>(DialogResult.OK, dialog => Find<ComboBox>(dialog, "comboBoxComPort").SelectedItem = devicePort);
             UiThread.WaitUntil(() => mainForm.boomsToolStripMenuItem.Enabled, "Instrument mode to connect");
+            UiThread.WaitUntil(() => Find<Label>(mainForm, "labelCapacity").Text != "", "the polling info in the status bar");
             string capacity = UiThread.Invoke(() => Find<Label>(mainForm, "labelCapacity").Text);
 
             MainWindowHarness.Click(mainForm, "boltecDirectionToolStripMenuItem");
             UiThread.WaitUntil(() => mainForm.Controls.Find("performStep", true).Length > 0, "the Boltec direction screen");
             for (var step = 0; step < 5; step++)
-            {
-                UiThread.Invoke(() => Find<Button>(mainForm, "performStep").PerformClick());
-                UiThread.WaitUntil(() => mainForm.Enabled, "the step to be measured");
-            }
+                MainWindowHarness.Step(mainForm);
             string[] results = UiThread.Invoke(() => Find<ListView>(mainForm, "listViewMeasureData").Items.Cast<ListViewItem>()
                 .Where(item => item.SubItems.Count > 3).Select(item => item.SubItems[3].Text).ToArray());
             string log = ((Lib.GeoCom.ILogger)typeof(MainForm).GetField("_logger", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm)).Log;
@@ -131,11 +130,6 @@ namespace Garvobex.TotalStation.Tests
             Assert.Contains("Totalstation authentication failed, but continuing", log);
             Assert.Equal("100%", capacity);
             Assert.Equal(new[] { "(H: 0°, V: -5.71°)", "(H: -5.71°, V: 5.68°)" }, results);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
         }
     }
 }

@@ -24,6 +24,7 @@ using Garvobex.TotalStation.Tools.PrismsCalibration.Forms;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Settings;
 using Xunit;
+using static Garvobex.TotalStation.Tests.UiThread;
 
 namespace Garvobex.TotalStation.Tests
 {
@@ -48,7 +49,7 @@ namespace Garvobex.TotalStation.Tests
             TotalStationStatusDialog dialog = WaitForDialog<TotalStationStatusDialog>();
             string[] rows = UiThread.Invoke(() => Find<ListView>(dialog, "listViewStatus").Items.Cast<ListViewItem>()
                 .Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray());
-            UiThread.Post(Find<Button>(dialog, "buttonSave").PerformClick);
+            Click(dialog, "buttonSave");
             AnswerFileDialog(reportPath);
             UiThread.WaitUntil(() => File.Exists(reportPath), "the status report");
             UiThread.AnswerDialog<TotalStationStatusDialog>(DialogResult.Cancel);
@@ -519,33 +520,6 @@ namespace Garvobex.TotalStation.Tests
         private static string TempFile(string extension)
         {
             return Path.Combine(Path.GetTempPath(), "menujob-" + Guid.NewGuid().ToString("N") + extension);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        private static T WaitForDialog<T>() where T : Form
-        {
-            T dialog = null;
-            UiThread.WaitUntil(() => (dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null, "a " + typeof(T).Name);
-            return dialog;
-        }
-
-        /// <summary>
-        /// Types the path into the open file dialog and presses its Save/Open button, as a user does.
-        /// </summary>
-        private static void AnswerFileDialog(string path)
-        {
-            Form form = null;
-            UiThread.WaitUntil(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm")) != null, "a file dialog");
-            UiThread.Invoke(() =>
-            {
-                object fileDialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog)).Text = path;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fileDialog, new object[] { null, EventArgs.Empty });
-            });
         }
     }
 }

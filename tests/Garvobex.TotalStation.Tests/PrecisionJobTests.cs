@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Atlas.Common.AcMath;
 using Atlas.Common.Io;
@@ -21,6 +19,7 @@ using Garvobex.TotalStation.Tools.Precision.Logic.Settings;
 using Garvobex.TotalStation.Tools.Precision.Model;
 using Garvobex.TotalStation.Tools.Precision.UserControls;
 using Xunit;
+using static Garvobex.TotalStation.Tests.UiThread;
 
 namespace Garvobex.TotalStation.Tests
 {
@@ -215,48 +214,6 @@ namespace Garvobex.TotalStation.Tests
             UiThread.Post(measure.PerformClick);
             answer?.Invoke();
             UiThread.WaitUntil(() => tool.Enabled, "the measurement to complete");
-        }
-
-        /// <summary>
-        /// Under Mono a file dialog is a form of its own (the newest one is ours): the file name is
-        /// typed in and Save clicked.
-        /// </summary>
-        private static void AnswerFileDialog(string fileName)
-        {
-            Form form = null;
-            UiThread.WaitUntil(() => (form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.GetType().Name == "DialogForm")) != null, "the file dialog");
-            UiThread.Invoke(() =>
-            {
-                object dialog = Field(form, "owner");
-                ((ComboBox)Field(dialog, "fileNameComboBox")).Text = fileName;
-                ((Button)Field(dialog, "openSaveButton")).PerformClick();
-            });
-        }
-
-        private static object Field(object instance, string name)
-        {
-            for (Type type = instance.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (field != null)
-                    return field.GetValue(instance);
-            }
-            throw new ArgumentException("No field " + name);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return Descendants(parent).OfType<T>().First(c => name == null || c.Name == name);
-        }
-
-        private static IEnumerable<Control> Descendants(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in Descendants(child))
-                    yield return grandChild;
-            }
         }
 
         private static bool HasRedPixel(Control control)

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Atlas.Common.AcMath;
-using Atlas.Common.ManagerUtils;
 using Garvobex.TotalStation.Lib.Common;
 using Garvobex.TotalStation.Lib.GeoCom;
 using Garvobex.TotalStation.Lib.GeoCom.TotalStation;
@@ -22,6 +20,7 @@ using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Scooptram.Odometer;
 using Garvobex.TotalStation.Tools.PrismsCalibration.UserControls;
 using Garvobex.TotalStation.Tools.Properties;
 using Xunit;
+using static Garvobex.TotalStation.Tests.UiThread;
 
 namespace Garvobex.TotalStation.Tests
 {
@@ -56,9 +55,9 @@ namespace Garvobex.TotalStation.Tests
             UiThread.WaitUntil(() => Rows(mainForm).Count == 7, "the articulation angle screen");
 
             for (int step = 0; step < 6; step++)
-                Step(mainForm);
+                MainWindowHarness.Step(mainForm);
             List<string[]> rows = UiThread.Invoke(() => Rows(mainForm));
-            bool canStepAgain = UiThread.Invoke(() => Control<Button>(mainForm, "performStep").Enabled);
+            bool canStepAgain = UiThread.Invoke(() => Find<Button>(mainForm, "performStep").Enabled);
             MainWindowHarness.Close(mainForm);
 
             Assert.Equal("-75.964°", rows[6][3]);
@@ -78,16 +77,12 @@ namespace Garvobex.TotalStation.Tests
             MainWindowHarness.Click(mainForm, "odometerToolStripMenuItem");
             UiThread.WaitUntil(() => Rows(mainForm).Count == 5, "the odometer screen");
 
-            Step(mainForm);
-            Step(mainForm);
-            Step(mainForm, () => EnterOdometer("1000"));
-            Step(mainForm, () => EnterOdometer("1100"));
+            MainWindowHarness.Step(mainForm);
+            MainWindowHarness.Step(mainForm);
+            MainWindowHarness.Step(mainForm, () => EnterOdometer("1000"));
+            MainWindowHarness.Step(mainForm, () => EnterOdometer("1100"));
             List<string[]> rows = UiThread.Invoke(() => Rows(mainForm));
-            Step(mainForm, () => AnswerFileDialog(owner =>
-            {
-                Field<ComboBox>(owner, "fileNameComboBox").Text = file;
-                Field<Button>(owner, "openSaveButton").PerformClick();
-            }));
+            MainWindowHarness.Step(mainForm, () => AnswerFileDialog(file));
             MainWindowHarness.Close(mainForm);
 
             Assert.All(rows.Take(4), row => Assert.Equal("done", row[0]));
@@ -108,16 +103,16 @@ namespace Garvobex.TotalStation.Tests
             UiThread.WaitUntil(() => Rows(mainForm).Count == 7, "the laser screen");
 
             for (int step = 0; step < 5; step++)
-                Step(mainForm);
+                MainWindowHarness.Step(mainForm);
             string question = null;
-            Step(mainForm, () =>
+            MainWindowHarness.Step(mainForm, () =>
             {
                 UiThread.WaitUntil(UiThread.IsMessageBoxOpen, "the question to measure again");
                 question = UiThread.Invoke(() => Field<string>(Application.OpenForms.Cast<Form>().Last(f => f.Modal), "msgbox_text"));
                 UiThread.AnswerMessageBox(DialogResult.Yes);
             });
-            Step(mainForm);
-            Step(mainForm);
+            MainWindowHarness.Step(mainForm);
+            MainWindowHarness.Step(mainForm);
             List<string[]> rows = UiThread.Invoke(() => Rows(mainForm));
             MainWindowHarness.Close(mainForm);
 
@@ -138,15 +133,15 @@ namespace Garvobex.TotalStation.Tests
             UiThread.AnswerDialog<SelectNumberOfPrismsDialog>(DialogResult.OK);
             UiThread.WaitUntil(() => Rows(mainForm).Count == 6, "the demo fixpoint screen");
 
-            Step(mainForm);
-            Step(mainForm);
-            Step(mainForm);
-            Step(mainForm, () => UiThread.AnswerDialog<ChoosePrismForm>(DialogResult.OK));
-            Step(mainForm, () => UiThread.AnswerDialog<ChoosePrismForm>(DialogResult.OK));
+            MainWindowHarness.Step(mainForm);
+            MainWindowHarness.Step(mainForm);
+            MainWindowHarness.Step(mainForm);
+            MainWindowHarness.Step(mainForm, () => UiThread.AnswerDialog<ChoosePrismForm>(DialogResult.OK));
+            MainWindowHarness.Step(mainForm, () => UiThread.AnswerDialog<ChoosePrismForm>(DialogResult.OK));
             List<string[]> rows = UiThread.Invoke(() => Rows(mainForm));
-            Step(mainForm, () =>
+            MainWindowHarness.Step(mainForm, () =>
             {
-                AnswerFileDialog(owner =>
+                AnswerCommonDialog(owner =>
                 {
                     ((FolderBrowserDialog)owner).SelectedPath = _directory;
                     Field<Button>(owner, "okButton").PerformClick();
@@ -300,11 +295,6 @@ namespace Garvobex.TotalStation.Tests
             }
         }
 
-        private class DirectInvokeHandler : IInvokeHandler
-        {
-            public void Invoke(Action methodDelegate) => methodDelegate();
-        }
-
         private static void EnterOdometer(string value)
         {
             UiThread.AnswerDialog<EnterValueForm>(DialogResult.OK, form =>
@@ -315,64 +305,15 @@ namespace Garvobex.TotalStation.Tests
         }
 
         /// <summary>
-        /// Mono's common dialogs show an inner form that holds the dialog as its owner; the work
-        /// fills the dialog and presses its button.
-        /// </summary>
-        private static void AnswerFileDialog(Action<object> work)
-        {
-            Form dialog = null;
-            UiThread.WaitUntil(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.GetType().Name == "DialogForm")) != null, "a file dialog");
-            UiThread.Invoke(() => work(Field<object>(dialog, "owner")));
-        }
-
-        /// <summary>
-        /// Presses the step button and waits until the step's measurement has completed, answering
-        /// its dialogs meanwhile.
-        /// </summary>
-        private static void Step(MainForm mainForm, Action answer = null)
-        {
-            UiThread.Invoke(() => Control<Button>(mainForm, "performStep").PerformClick());
-            answer?.Invoke();
-            UiThread.WaitUntil(() => mainForm.Enabled, "the step to finish");
-        }
-
-        /// <summary>
         /// The rows of the results list (on the UI thread): done or not, step number, state name, value.
         /// </summary>
         private static List<string[]> Rows(MainForm mainForm)
         {
-            if (!All(mainForm).OfType<PerformMeasureUserControl>().Any())
+            if (!Descendants(mainForm).OfType<PerformMeasureUserControl>().Any())
                 return new List<string[]>();
-            return Control<ListView>(mainForm, "listViewMeasureData").Items.Cast<ListViewItem>()
+            return Find<ListView>(mainForm, "listViewMeasureData").Items.Cast<ListViewItem>()
                 .Select(i => new[] { i.ImageIndex == 0 ? "done" : "", i.SubItems[1].Text, i.SubItems[2].Text, i.SubItems.Count > 3 ? i.SubItems[3].Text : "" })
                 .ToList();
-        }
-
-        private static T Control<T>(MainForm mainForm, string name)
-        {
-            PerformMeasureUserControl screen = All(mainForm).OfType<PerformMeasureUserControl>().First();
-            return Field<T>(screen, name);
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                    yield return grandChild;
-            }
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            for (Type type = o.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (field != null)
-                    return (T)field.GetValue(o);
-            }
-            throw new ArgumentException("No field " + name);
         }
     }
 }

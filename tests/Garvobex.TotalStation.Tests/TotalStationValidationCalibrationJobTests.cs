@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using Atlas.Common.ManagerUtils;
 using Atlas.Common.Reporting;
 using Garvobex.TotalStation.Lib.Common;
 using Garvobex.TotalStation.Lib.GeoCom;
@@ -18,6 +16,7 @@ using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Validation.Report;
 using Garvobex.TotalStation.Tools.PrismsCalibration.UserControls;
 using Garvobex.TotalStation.Tools.Properties;
 using Xunit;
+using static Garvobex.TotalStation.Tests.UiThread;
 
 namespace Garvobex.TotalStation.Tests
 {
@@ -48,26 +47,25 @@ namespace Garvobex.TotalStation.Tests
             UiThread.WaitUntil(() => Find<Button>(mainForm, "performStep") != null, "the measure screen");
             int rows = UiThread.Invoke(() => Find<ListView>(mainForm, "listViewMeasureData").Items.Count);
 
-            PerformStep(mainForm);   // check bubble
-            ClickStep(mainForm);     // choose prism
-            UiThread.AnswerDialog<ChoosePrismForm>(DialogResult.OK, form => form.AcceptButton.PerformClick());
-            UiThread.WaitUntil(() => mainForm.Enabled, "the prism to be chosen");
-            ClickStep(mainForm);     // measure prism
+            MainWindowHarness.Step(mainForm);   // check bubble
+            MainWindowHarness.Step(mainForm, () => UiThread.AnswerDialog<ChoosePrismForm>(DialogResult.OK, form => form.AcceptButton.PerformClick()));   // choose prism
             string reportFile = Path.Combine(_directory, "ValidationReport.doc");
             string detailedResult = null;
             TrafficLightStateEnum light = TrafficLightStateEnum.Red;
-            UiThread.WaitUntil(() => OpenForm<ValidationResultForm>() != null, "the validation result", 120);
-            UiThread.Invoke(() =>
+            MainWindowHarness.Step(mainForm, () =>   // measure prism
             {
-                var resultForm = OpenForm<ValidationResultForm>();
-                detailedResult = resultForm.DetailedResultText;
-                light = resultForm.TrafficLightState;
-                UiThread.Post(() => Find<Button>(resultForm, "buttonSaveReport").PerformClick());
+                UiThread.WaitUntil(() => OpenForm<ValidationResultForm>() != null, "the validation result", 120);
+                UiThread.Invoke(() =>
+                {
+                    var resultForm = OpenForm<ValidationResultForm>();
+                    detailedResult = resultForm.DetailedResultText;
+                    light = resultForm.TrafficLightState;
+                    Click(resultForm, "buttonSaveReport");
+                });
+                AnswerFileDialog(reportFile);
+                UiThread.WaitUntil(() => File.Exists(reportFile) && OpenForm<ProgressBarDialog>() == null, "the report to be written");
+                UiThread.AnswerDialog<ValidationResultForm>(DialogResult.Cancel);
             });
-            AnswerSaveDialog(reportFile);
-            UiThread.WaitUntil(() => File.Exists(reportFile) && OpenForm<ProgressBarDialog>() == null, "the report to be written");
-            UiThread.AnswerDialog<ValidationResultForm>(DialogResult.Cancel);
-            UiThread.WaitUntil(() => mainForm.Enabled, "the measure to finish");
             bool stepEnabled = UiThread.Invoke(() => Find<Button>(mainForm, "performStep").Enabled);
             MainWindowHarness.Close(mainForm);
 
@@ -91,32 +89,24 @@ namespace Garvobex.TotalStation.Tests
             UiThread.WaitUntil(() => Find<Button>(mainForm, "performStep") != null, "the measure screen");
             int rows = UiThread.Invoke(() => Find<ListView>(mainForm, "listViewMeasureData").Items.Count);
 
-            ClickStep(mainForm);
-            UiThread.AnswerDialog<EnterCalibrationInfoForm>(DialogResult.OK, form =>
+            MainWindowHarness.Step(mainForm, () => UiThread.AnswerDialog<EnterCalibrationInfoForm>(DialogResult.OK, form =>
             {
                 Find<TextBox>(form, "textBoxOperatorName").Text = "Alex Operator";
                 Find<TextBox>(form, "textBoxLocation").Text = "Workshop 3";
                 form.AcceptButton.PerformClick();
-            });
-            UiThread.WaitUntil(() => mainForm.Enabled, "the information to be entered");
+            }));
             // Initialize, inclination, combined information, check face, three combined measures.
             for (int i = 0; i < 7; i++)
-                PerformStep(mainForm);
-            ClickStep(mainForm);
+                MainWindowHarness.Step(mainForm);
             string combined = null;
-            UiThread.AnswerDialog<TextResultForm>(DialogResult.OK, form => combined = Find<TextBox>(form, "textBoxContent").Text);
-            UiThread.WaitUntil(() => mainForm.Enabled, "the combined calibration");
+            MainWindowHarness.Step(mainForm, () => UiThread.AnswerDialog<TextResultForm>(DialogResult.OK, form => combined = Find<TextBox>(form, "textBoxContent").Text));
             // ATR information, face 1, face 2, result; tilt information and three tilt measures.
             for (int i = 0; i < 8; i++)
-                PerformStep(mainForm);
-            ClickStep(mainForm);
+                MainWindowHarness.Step(mainForm);
             string tilt = null;
-            UiThread.AnswerDialog<TextResultForm>(DialogResult.OK, form => tilt = Find<TextBox>(form, "textBoxContent").Text);
-            UiThread.WaitUntil(() => mainForm.Enabled, "the tilt calibration");
+            MainWindowHarness.Step(mainForm, () => UiThread.AnswerDialog<TextResultForm>(DialogResult.OK, form => tilt = Find<TextBox>(form, "textBoxContent").Text));
             string reportFile = Path.Combine(_directory, "CalibrationReport.doc");
-            ClickStep(mainForm);
-            AnswerSaveDialog(reportFile);
-            UiThread.WaitUntil(() => mainForm.Enabled, "the report to be written");
+            MainWindowHarness.Step(mainForm, () => AnswerFileDialog(reportFile));
             MainWindowHarness.Close(mainForm);
 
             Assert.Equal(19, rows);
@@ -213,11 +203,6 @@ namespace Garvobex.TotalStation.Tests
             Assert.Equal(new object[] { CalibrationState.CombinedMeasureFace2Time1, TMC_FACE.TMC_FACE_2, 1 }, taken);
         }
 
-        private class DirectInvokeHandler : IInvokeHandler
-        {
-            public void Invoke(Action methodDelegate) => methodDelegate();
-        }
-
         private class CountingCalibrationFormsInteraction : ICalibrationFormsInteraction
         {
             public int InvalidAngleWarnings { get; private set; }
@@ -227,46 +212,6 @@ namespace Garvobex.TotalStation.Tests
             public void ShowCombinedCalibrationResult(CalibrationMeasureData measureData) { }
             public void ShowTiltCalibrationResult(CalibrationMeasureData measureData) { }
             public void SaveWordReport(ReportDocument calibrationReportDocument) { }
-        }
-
-        /// <summary>
-        /// Clicks the step button and waits until the step has run on the state handler's thread.
-        /// </summary>
-        private static void PerformStep(MainForm mainForm)
-        {
-            ClickStep(mainForm);
-            UiThread.WaitUntil(() => mainForm.Enabled, "the step to run");
-        }
-
-        private static void ClickStep(MainForm mainForm)
-        {
-            UiThread.Post(() => Find<Button>(mainForm, "performStep").PerformClick());
-        }
-
-        /// <summary>
-        /// Types the file name into the save dialog (under Mono a form of its own) and clicks Save.
-        /// </summary>
-        private static void AnswerSaveDialog(string fileName)
-        {
-            UiThread.WaitUntil(() => OpenForm<Form>(f => f.GetType().Name == "DialogForm") != null, "the save dialog");
-            UiThread.Post(() =>
-            {
-                var dialogForm = OpenForm<Form>(f => f.GetType().Name == "DialogForm");
-                var saveFileDialog = dialogForm.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogForm);
-                var fields = typeof(FileDialog);
-                ((ComboBox)fields.GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(saveFileDialog)).Text = fileName;
-                ((Button)fields.GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(saveFileDialog)).PerformClick();
-            });
-        }
-
-        private static TForm OpenForm<TForm>(Func<TForm, bool> match = null) where TForm : Form
-        {
-            return Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
-        }
-
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return root.Controls.Find(name, true).OfType<T>().FirstOrDefault();
         }
     }
 }

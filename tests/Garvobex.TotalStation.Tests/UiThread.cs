@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -19,17 +20,29 @@ namespace Garvobex.TotalStation.Tests
         {
             var ready = new ManualResetEventSlim();
             Control marshal = null;
+            Exception failure = null;
             var thread = new Thread(() =>
             {
-                marshal = new Control();
-                marshal.CreateControl();
+                try
+                {
+                    marshal = new Control();
+                    marshal.CreateControl();
+                }
+                catch (Exception e)
+                {
+                    // The test host swallows a background thread's exception: the waiting test is told.
+                    failure = e;
+                }
                 ready.Set();
-                Application.Run();
+                if (failure == null)
+                    Application.Run();
             });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.Wait();
+            if (failure != null)
+                throw new InvalidOperationException("The UI thread could not start (DISPLAY " + Environment.GetEnvironmentVariable("DISPLAY") + "): " + failure.Message, failure);
             Marshal = marshal;
         }
 
@@ -150,6 +163,100 @@ namespace Garvobex.TotalStation.Tests
                 });
                 WaitUntil(() => dialog.IsDisposed || !dialog.Visible, "a dialog to close");
             }
+        }
+
+        /// <summary>
+        /// The newest visible form of the type that matches, or null (on the UI thread).
+        /// </summary>
+        public static TForm OpenForm<TForm>(Func<TForm, bool> match = null) where TForm : Form
+        {
+            return Application.OpenForms.OfType<TForm>().LastOrDefault(f => f.Visible && (match == null || match(f)));
+        }
+
+        /// <summary>
+        /// Waits for a form of the type that matches and returns it. Where answeringMessageBoxes, a
+        /// message box shown first (the settings made anew on a first run) is answered with OK.
+        /// </summary>
+        public static TForm WaitForDialog<TForm>(Func<TForm, bool> match = null, bool answeringMessageBoxes = false) where TForm : Form
+        {
+            TForm form = null;
+            if (answeringMessageBoxes)
+                WaitUntilAnsweringMessageBoxes(() => !IsMessageBoxOpen() && (form = OpenForm(match)) != null, "a " + typeof(TForm).Name);
+            else
+                WaitUntil(() => (form = OpenForm(match)) != null, "a " + typeof(TForm).Name);
+            return form;
+        }
+
+        /// <summary>
+        /// Under Mono a common dialog is a form of its own that holds the dialog as its owner (the
+        /// newest one is ours): work fills the dialog and presses its button. Waits until it has closed.
+        /// </summary>
+        public static void AnswerCommonDialog(Action<object> work)
+        {
+            Form form = null;
+            WaitUntil(() => (form = OpenForm<Form>(f => f.Modal && f.GetType().Name == "DialogForm")) != null, "a file dialog");
+            Invoke(() => work(Field<object>(form, "owner")));
+            WaitUntil(() => form.IsDisposed || !form.Visible, "the file dialog to close");
+        }
+
+        /// <summary>
+        /// Types the file name into the open or save dialog and clicks its Open/Save button, as a user does.
+        /// </summary>
+        public static void AnswerFileDialog(string fileName)
+        {
+            AnswerCommonDialog(dialog =>
+            {
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = fileName;
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Clicks the button as a user does; posted, so a dialog it opens doesn't block the test.
+        /// </summary>
+        public static void Click(Button button)
+        {
+            Post(button.PerformClick);
+        }
+
+        /// <summary>
+        /// Clicks the button of that name under root, posted as Click(Button).
+        /// </summary>
+        public static void Click(Control root, string buttonName)
+        {
+            Post(() => Find<Button>(root, buttonName).PerformClick());
+        }
+
+        /// <summary>
+        /// The first control of the type under root with the name (any name where null), or null.
+        /// </summary>
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return Descendants(root).OfType<T>().FirstOrDefault(c => name == null || c.Name == name);
+        }
+
+        public static IEnumerable<Control> Descendants(Control root)
+        {
+            foreach (Control child in root.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Descendants(child))
+                    yield return grandChild;
+            }
+        }
+
+        /// <summary>
+        /// The value of an instance field, public or not, declared by the object's type or a base type.
+        /// </summary>
+        public static T Field<T>(object instance, string name)
+        {
+            for (Type type = instance.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null)
+                    return (T)field.GetValue(instance);
+            }
+            throw new ArgumentException("No field " + name);
         }
 
         public static List<string> OpenDialogTexts()
