@@ -59,7 +59,8 @@ namespace Garvobex.TotalStation.Tests
             Assert.Contains(rows, r => r.EndsWith("=100%"));
             string report = File.ReadAllText(reportPath);
             File.Delete(reportPath);
-            Assert.Contains(":Simulator", report);
+            Assert.Matches("Instrument Name +:Simulator", report);
+            Assert.DoesNotContain("::", report);
             Assert.Contains(":1.0.0", report);
             Assert.Contains("Prism Calibration Tool v", report);
         }

@@ -92,32 +92,32 @@ namespace Garvobex.TotalStation.Tests
         }
 
         /// <summary>
-        /// The first laser tapes, (3,0,0) and (4,4,0), are atan(4) off the wheel line (1,0,0)-(2,0,0):
-        /// the user is asked, measures again, and the next tapes, (10,0,0) and (100,0,0), lie on it.
+        /// Wheel tapes at (1,0,0) and (2,0,0), laser tapes at (10,0,0) and (100,0.5,0): the laser line is
+        /// 0.318° off the wheel line, inside the allowed offset, so the calibration finishes unasked.
+        /// (Beyond it the question is WPF: see the rule test below.)
         /// </summary>
         [Fact]
-        public void LaserIsMeasuredAgainAfterTheAngleCheckFailsAndThenPasses()
+        public void LaserWithinTheAllowedOffsetIsMeasuredAndShowsTheAngle()
         {
             MainForm mainForm = MainWindowHarness.StartSimulated(new RigCalibrationInDomain());
             MainWindowHarness.Click(mainForm, "laserToolStripMenuItem");
             UiThread.WaitUntil(() => Rows(mainForm).Count == 7, "the laser screen");
-
-            for (int step = 0; step < 5; step++)
-                MainWindowHarness.Step(mainForm);
-            string question = null;
-            MainWindowHarness.Step(mainForm, () =>
+            UiThread.Invoke(() =>
             {
-                UiThread.WaitUntil(UiThread.IsMessageBoxOpen, "the question to measure again");
-                question = UiThread.Invoke(() => Field<string>(Application.OpenForms.Cast<Form>().Last(f => f.Modal), "msgbox_text"));
-                UiThread.AnswerMessageBox(DialogResult.Yes);
+                TotalStationSimulator simulator = mainForm.TotalStationSimulator;
+                simulator.ClearPointsAndAngles();
+                simulator.AddPoint(1, 0, 0);
+                simulator.AddPoint(2, 0, 0);
+                simulator.AddPoint(10, 0, 0);
+                simulator.AddPoint(100, 0.5, 0);
             });
-            MainWindowHarness.Step(mainForm);
-            MainWindowHarness.Step(mainForm);
+
+            for (int step = 0; step < 6; step++)
+                MainWindowHarness.Step(mainForm);
             List<string[]> rows = UiThread.Invoke(() => Rows(mainForm));
             MainWindowHarness.Close(mainForm);
 
-            Assert.Contains(" 75.96 degrees clockwise", question);
-            Assert.Equal("0.000°", rows[6][3]);
+            Assert.Equal("0.318°", rows[6][3]);
             Assert.All(rows.Take(6), row => Assert.Equal("done", row[0]));
         }
 
@@ -210,20 +210,22 @@ namespace Garvobex.TotalStation.Tests
 
         /// <summary>
         /// A laser line within half a degree of the wheel line passes unasked, also where the
-        /// directions turn over; beyond it the user is asked by how much, and declining to measure
-        /// again ends the calibration as aborted.
+        /// directions turn over; beyond it the user is asked by how much: measuring again takes both
+        /// laser tapes anew, declining ends the calibration as aborted.
         /// </summary>
         [Fact]
-        public void LaserBeyondHalfADegreeIsAskedAndDecliningAbortsTheCalibration()
+        public void LaserBeyondHalfADegreeIsAskedToMeasureAgainOrAborts()
         {
             var asked = new List<double>();
-            ICalibrationStateHandler within = MeasureLaser(0.4, asked);
-            ICalibrationStateHandler beyond = MeasureLaser(0.6, asked);
+            ICalibrationStateHandler within = MeasureLaser(asked, false, 0.4);
+            ICalibrationStateHandler declined = MeasureLaser(asked, false, 0.6);
+            ICalibrationStateHandler retried = MeasureLaser(asked, true, 0.6, 0.4);
 
-            Assert.Equal(0.6, Assert.Single(asked), 6);
-            Assert.True(within.IsInFinishedState && beyond.IsInFinishedState);
+            Assert.Equal(new[] { 0.6, 0.6 }, asked.Select(angle => Math.Round(angle, 6)));
+            Assert.True(within.IsInFinishedState && declined.IsInFinishedState && retried.IsInFinishedState);
             Assert.Equal(Resources.CALIBRATION_FINISHED, within.GetCurrentStateInfo().StateName);
-            Assert.Equal(Resources.CALIBRATION_ABORTED, beyond.GetCurrentStateInfo().StateName);
+            Assert.Equal(Resources.CALIBRATION_ABORTED, declined.GetCurrentStateInfo().StateName);
+            Assert.Equal(Resources.CALIBRATION_FINISHED, retried.GetCurrentStateInfo().StateName);
         }
 
         /// <summary>
@@ -254,31 +256,39 @@ namespace Garvobex.TotalStation.Tests
 
         /// <summary>
         /// Back to front, the wheel line points along -X, where direction angles turn over from 180°
-        /// to -180°; the laser line is turned from it by the angle.
+        /// to -180°; each take of the laser line is turned from it by its angle.
         /// </summary>
-        private static ICalibrationStateHandler MeasureLaser(double degrees, List<double> asked)
+        private static ICalibrationStateHandler MeasureLaser(List<double> asked, bool measureAgain, params double[] degreesPerTake)
         {
             var station = new TotalStationSimulator();
             station.AddPoint(10, 0, 0);
             station.AddPoint(20, 0, 0);
-            station.AddPoint(10, 1, 0);
-            station.AddPoint(20, 1 + 10 * Math.Tan(degrees * Math.PI / 180), 0);
-            var handler = new ScooptramLaserStateHandler(new DirectInvokeHandler(), station, new Logger(), null, new DecliningUser(asked));
-            for (int step = 0; step < 6; step++)
+            foreach (double degrees in degreesPerTake)
+            {
+                station.AddPoint(10, 1, 0);
+                station.AddPoint(20, 1 + 10 * Math.Tan(degrees * Math.PI / 180), 0);
+            }
+            var handler = new ScooptramLaserStateHandler(new DirectInvokeHandler(), station, new Logger(), null, new AnsweringUser(asked, measureAgain));
+            for (int step = 0; step < 4 + 2 * degreesPerTake.Length; step++)
                 handler.PerformMeasurement();
             return handler;
         }
 
-        private class DecliningUser : IScooptramLaserAngleFailureForm
+        private class AnsweringUser : IScooptramLaserAngleFailureForm
         {
             private readonly List<double> _asked;
+            private readonly bool _measureAgain;
 
-            public DecliningUser(List<double> asked) => _asked = asked;
+            public AnsweringUser(List<double> asked, bool measureAgain)
+            {
+                _asked = asked;
+                _measureAgain = measureAgain;
+            }
 
             public bool RetryTake(double angleDifferenceBetweenWheelAndLaser)
             {
                 _asked.Add(angleDifferenceBetweenWheelAndLaser);
-                return false;
+                return _measureAgain;
             }
         }
 

@@ -123,14 +123,14 @@ namespace Garvobex.TotalStation.Tests
 
         /// <summary>
         /// The averages beyond 30 arcsec recommend calibration (yellow), beyond 300 service (red), which
-        /// wins; exactly 30 is within. A short distance only warns before the result.
+        /// wins; exactly 30 is within. A distance under 100 m only warns before the result.
         /// </summary>
         [Theory]
-        [InlineData(29.9, -30.0, 110, TrafficLightStateEnum.Green, "VALIDATION_DEVIATION_OK", 0)]
-        [InlineData(45.0, -10.0, 110, TrafficLightStateEnum.Yellow, "RECOMMEND_CALIBRATION", 0)]
-        [InlineData(20.0, -310.0, 87, TrafficLightStateEnum.Red, "RECOMMEND_SERVICE", 1)]
+        [InlineData(29.9, -30.0, 110, TrafficLightStateEnum.Green, "VALIDATION_DEVIATION_OK", null)]
+        [InlineData(45.0, -10.0, 110, TrafficLightStateEnum.Yellow, "RECOMMEND_CALIBRATION", null)]
+        [InlineData(20.0, -310.0, 87, TrafficLightStateEnum.Red, "RECOMMEND_SERVICE", "The distance to the prism must not be less than 100m.")]
         public void ValidationTrafficLightFollowsTheDeviationTolerances(double horizontal, double vertical, int distance,
-            TrafficLightStateEnum expectedLight, string expectedMessage, int warnings)
+            TrafficLightStateEnum expectedLight, string expectedMessage, string expectedWarning)
         {
             ApplicationTypeSingleton.Instance = new PrismsCalibrationApplicationType(new ToolsAttributeReader());   // the report's footer
             var reportData = new ValidationReportData
@@ -140,14 +140,16 @@ namespace Garvobex.TotalStation.Tests
             };
 
             UiThread.Post(() => new ValidationFormsInteraction().DisplayResult(reportData));
-            for (int i = 0; i < warnings; i++)
-                UiThread.AnswerMessageBox(DialogResult.OK);
+            string warning = null;
+            if (expectedWarning != null)
+                UiThread.AnswerDialog<Form>(DialogResult.OK, box => warning = Field<string>(box, "msgbox_text"));
             TrafficLightStateEnum light = TrafficLightStateEnum.Green;
             string result = null;
             UiThread.AnswerDialog<ValidationResultForm>(DialogResult.Cancel, form => { light = form.TrafficLightState; result = form.ResultText; });
 
             Assert.Equal(expectedLight, light);
             Assert.EndsWith(Resources.ResourceManager.GetString(expectedMessage), result);
+            Assert.Equal(expectedWarning, warning?.Split('\r')[0]);
         }
 
         /// <summary>

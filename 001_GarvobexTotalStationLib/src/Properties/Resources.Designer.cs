@@ -51,7 +51,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Additional Info:.
+        ///   Looks up a localized string similar to Additional Info.
         /// </summary>
         public static string ADDITIONAL_INFO {
             get {
@@ -69,7 +69,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Battery status:.
+        ///   Looks up a localized string similar to Battery status.
         /// </summary>
         public static string BATTERY_STATUS {
             get {
@@ -87,7 +87,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Channel Mode:.
+        ///   Looks up a localized string similar to Channel Mode.
         /// </summary>
         public static string CHANNEL_MODE {
             get {
@@ -96,7 +96,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Channel Number:.
+        ///   Looks up a localized string similar to Channel Number.
         /// </summary>
         public static string CHANNEL_NUMBER {
             get {
@@ -125,7 +125,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Date:.
+        ///   Looks up a localized string similar to Date.
         /// </summary>
         public static string DATE {
             get {
@@ -134,7 +134,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Geocom Robotic License:.
+        ///   Looks up a localized string similar to Geocom Robotic License.
         /// </summary>
         public static string GEOCOM_ROBOTIC_LICENSE {
             get {
@@ -143,7 +143,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to GeoCom Version:.
+        ///   Looks up a localized string similar to GeoCom Version.
         /// </summary>
         public static string GEOCOM_VERSION {
             get {
@@ -152,7 +152,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Instrument Class:.
+        ///   Looks up a localized string similar to Instrument Class.
         /// </summary>
         public static string INSTRUMENT_CLASS {
             get {
@@ -161,7 +161,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Instrument Name:.
+        ///   Looks up a localized string similar to Instrument Name.
         /// </summary>
         public static string INSTRUMENT_NAME {
             get {
@@ -170,7 +170,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Internal Temperature:.
+        ///   Looks up a localized string similar to Internal Temperature.
         /// </summary>
         public static string INTERNAL_TEMPERATURE {
             get {
@@ -225,7 +225,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Serial Number:.
+        ///   Looks up a localized string similar to Serial Number.
         /// </summary>
         public static string SERIAL_NUMBER {
             get {
@@ -234,7 +234,7 @@ namespace Garvobex.TotalStation.Lib.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Software Version:.
+        ///   Looks up a localized string similar to Software Version.
         /// </summary>
         public static string SOFTWARE_VERSION {
             get {

@@ -2537,7 +2537,7 @@ namespace Garvobex.TotalStation.Tools.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The distance to the prism must not be more than.
+        ///   Looks up a localized string similar to The distance to the prism must not be less than.
         /// </summary>
         public static string INVALID_DISTANCE_MSG {
             get {

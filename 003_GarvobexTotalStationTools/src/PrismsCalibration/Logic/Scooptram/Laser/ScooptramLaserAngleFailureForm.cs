@@ -1,7 +1,7 @@
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Generic;
 using Garvobex.TotalStation.Tools.Properties;
 using System;
-using System.Windows.Forms;
+using System.Windows;
 
 namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Scooptram.Laser
 {
@@ -25,9 +25,9 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Scooptram.Laser
                            : string.Format(Resources.THE_LASER_IS_ROTATED_MORE_THAN_THE_ALLOWED_OFFSET_OF__OFFSET__DEGREES_ADJUST_THE_LASER__ANGLE__DEGREES_CLOCKWISE_DO_YOU_WANT_TO_MEASURE_AGAIN,
                                offset, angleDifference),
                        Resources.INVALID_ANGLE,
-                       MessageBoxButtons.YesNo,
-                       MessageBoxIcon.Warning) ==
-                   DialogResult.Yes;
+                       MessageBoxButton.YesNo,
+                       MessageBoxImage.Warning) ==
+                   MessageBoxResult.Yes;
         }
     }
 }
