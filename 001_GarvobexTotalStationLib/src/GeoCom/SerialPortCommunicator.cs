@@ -136,11 +136,14 @@ namespace Garvobex.TotalStation.Lib.GeoCom {
                     if (IsCorrectTransactionId(response)) {
                         // The GeoCom return code is checked before the RPC code, so a nonzero
                         // GeoCom code wins even if the RPC code was declared acceptable.
-                        ThrowExceptionIfGeoComReturnCodeIsNotOk(response);
-                        ThrowExceptionIfRcpReturnCodeIsNotOk(response);
-                        // Reached only on success. On an exception the accepted codes stay set for
-                        // the next command, while a timeout clears only the timeout.
-                        ResetValidRcpReturnCodes();
+                        try {
+                            ThrowExceptionIfGeoComReturnCodeIsNotOk(response);
+                            ThrowExceptionIfRcpReturnCodeIsNotOk(response);
+                        } finally {
+                            // The accepted codes and the timeout are cleared whether the checks
+                            // pass or throw, and a timeout clears both as well.
+                            ResetValidRcpReturnCodes();
+                        }
                         return response;
                     }
                 }
@@ -174,7 +177,7 @@ namespace Garvobex.TotalStation.Lib.GeoCom {
             if (_responseTimeOut.HasValue && timeWaited.TotalMilliseconds > _responseTimeOut.Value
              || !_responseTimeOut.HasValue && timeWaited.TotalMilliseconds > DefaultTimeout) {
                 AddLogLine("Throwing TotalStationTimoutException");
-                _responseTimeOut = null;
+                ResetValidRcpReturnCodes();
                 throw new TotalStationTimoutException();
             }
         }
