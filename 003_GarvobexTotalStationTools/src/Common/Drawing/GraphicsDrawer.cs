@@ -93,7 +93,7 @@ namespace Garvobex.TotalStation.Tools.Common.Drawing
 
         public RectangleF DrawString(String text, int x, int y, GraphicsTextAlign textAlign, Boolean fillWhiteBackground, Font font)
         {
-            RectangleF textRect = this.GetTextRectangle(text, x, y, textAlign);
+            RectangleF textRect = this.GetTextRectangle(text, x, y, textAlign, font);
             if (fillWhiteBackground)
             {
                 // The fill is padded by 1 pixel on each side, e.g. a 40x13 text box gets a 42x15
@@ -137,7 +137,12 @@ namespace Garvobex.TotalStation.Tools.Common.Drawing
 
         public RectangleF GetTextRectangle(String text, int x, int y, GraphicsTextAlign textAlign)
         {
-            SizeF textSize = this._graphics.MeasureString(text, this._defaultFont);
+            return this.GetTextRectangle(text, x, y, textAlign, this._defaultFont);
+        }
+
+        private RectangleF GetTextRectangle(String text, int x, int y, GraphicsTextAlign textAlign, Font font)
+        {
+            SizeF textSize = this._graphics.MeasureString(text, font);
 
             float drawX = x;
             float drawY = y;
