@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing.Text;
 using System.IO;
 using System.Reflection;
@@ -8,6 +9,9 @@ namespace Garvobex.TotalStation.Tools.Common
 {
     public class FontCollectionFromResourceFactory
     {
+        // Font memory must stay allocated for as long as any collection using it may render text.
+        private static readonly List<IntPtr> FontMemoryBlocks = new List<IntPtr>();
+
         public PrivateFontCollection Create(string fontResourceName)
         {
             PrivateFontCollection privateFonts = new PrivateFontCollection();
@@ -24,7 +28,10 @@ namespace Garvobex.TotalStation.Tools.Common
 
             Marshal.Copy(fontBytes, 0, dataPointer, fontBytes.Length);
             privateFontCollection.AddMemoryFont(dataPointer, fontBytes.Length);
-            Marshal.FreeCoTaskMem(dataPointer);
+            lock (FontMemoryBlocks)
+            {
+                FontMemoryBlocks.Add(dataPointer);
+            }
         }
 
         private static byte[] GetFontResourceBytes(Assembly assembly, string fontResourceName)
