@@ -15,6 +15,7 @@ namespace Garvobex.TotalStation.Tools.Common
     public class MenuController : IMenuController
     {
         private readonly MainForm _mainForm;
+        private bool _isConnected;
 
         public MenuController(MainForm mainForm)
         {
@@ -87,6 +88,7 @@ namespace Garvobex.TotalStation.Tools.Common
         /// </summary>
         public void SetDisconnected()
         {
+            _isConnected = false;
             SetAllMeasureMenusEnabled(false);
             SetFileMenuEnabled(false);
             SetIsSimulated(false);
@@ -94,6 +96,7 @@ namespace Garvobex.TotalStation.Tools.Common
 
         public void SetConnected(bool isSimulated)
         {
+            _isConnected = true;
             SetAllMeasureMenusEnabled(true);
             SetFileMenuEnabled(true);
             // Must come after SetAllMeasureMenusEnabled(true) so that training mode can disable
@@ -143,22 +146,22 @@ namespace Garvobex.TotalStation.Tools.Common
 
         /// <summary>
         /// Disables every measure menu, then re-enables only the booms and 1-or-2-booms-1-prism
-        /// items.
+        /// items when connected.
         /// </summary>
         public void SetTrainingMeasureMode()
         {
             SetAllMeasureMenusEnabled(false);
             _mainForm.trainingMeasureModeMenuItem.Checked = true;
-            _mainForm.boomsToolStripMenuItem.Enabled = true;
-            _mainForm._1or2Booms1PrismsToolStripMenuItem.Enabled = true;
+            _mainForm.boomsToolStripMenuItem.Enabled = _isConnected;
+            _mainForm._1or2Booms1PrismsToolStripMenuItem.Enabled = _isConnected;
         }
 
         /// <summary>
-        /// Enables all measure menus whatever the connection state.
+        /// Enables all measure menus when connected.
         /// </summary>
         public void SetNormalPrecisionMeasureMode()
         {
-            SetAllMeasureMenusEnabled(true);
+            SetAllMeasureMenusEnabled(_isConnected);
             _mainForm.trainingMeasureModeMenuItem.Checked = false;
         }
 
