@@ -225,7 +225,11 @@ namespace Garvobex.TotalStation.Tools.Precision.Logic
         {
             foreach (var holeMeasure in _measureSeries.HoleMeasures)
             {
-                DrawHoleNumber(holeMeasure);
+                // Only holes whose dot or line was drawn have a busy area of their own.
+                if (_busyAreasList.Any(busyArea => busyArea.HoleMeasure == holeMeasure))
+                {
+                    DrawHoleNumber(holeMeasure);
+                }
             }
         }
 
