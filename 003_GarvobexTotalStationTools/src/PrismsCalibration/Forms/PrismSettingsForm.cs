@@ -44,6 +44,9 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Forms
             _prismSettingsControls.Add(scaletecLeftRightPrism);
             _prismSettingsControls.Add(scaletecRigCenter);
 
+            _prismSettingsControls.Add(simbaCenterPrism);
+            _prismSettingsControls.Add(simbaLeftRightPrism);
+
             _prismSettingsControls.Add(boomerAttachedPrism);
             _prismSettingsControls.Add(boomer3PrismsAttachedPrism);
             _prismSettingsControls.Add(boomerFaroAttachedPrism);
