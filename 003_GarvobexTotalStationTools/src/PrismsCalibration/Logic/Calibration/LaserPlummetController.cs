@@ -17,9 +17,14 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Calibration
 
 		public LaserPlummetController(ITotalStation totalStation)
 		{
-			_timer = new Timer();
-			_totalStation = totalStation;
-			_isLaserPlummetTurnedOn = false;
+			lock (_threadLock)
+			{
+				_timer?.Stop();
+				_timer?.Dispose();
+				_timer = new Timer();
+				_totalStation = totalStation;
+				_isLaserPlummetTurnedOn = false;
+			}
 		}
 
 		public void TurnOnLaserPlummet()
