@@ -96,6 +96,8 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic
         {
             yield return Boomer;
             yield return Boomer3Prisms;
+            yield return BoomerFaro3Prisms3Booms;
+            yield return BoomerFaro3Prisms;
             yield return Boltec;
             yield return Scaletec;
             yield return BoltecCabletecSimba;
