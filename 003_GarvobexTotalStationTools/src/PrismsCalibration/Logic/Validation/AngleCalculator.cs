@@ -37,7 +37,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Validation
                 // Odd-indexed readings are expected about π away from the first. For example,
                 // first = 1.0 and reading = 4.1416 gives π − 4.1416 = −1.0, so the diff is 0.
                 double CurrentHorizAngleRad = AdjustForRevolution(i, CurrentHorizAngle);
-                double RadDiffHorizontalAngle = Math.Abs(CalculateHorizontalDiff) - Math.Abs(CurrentHorizAngleRad);
+                double RadDiffHorizontalAngle = Math.IEEERemainder(Math.Abs(CalculateHorizontalDiff) + CurrentHorizAngleRad, 2 * Math.PI);
 
                 diffHorizontalRadAngles.Add(Math.Abs(RadDiffHorizontalAngle));
             }
@@ -53,8 +53,8 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Validation
         }
 
         /// <summary>
-        /// Odd i gives π − |angle|. Even i gives −|angle|, and the caller's Math.Abs removes that
-        /// sign.
+        /// Odd i gives π − |angle|. Even i gives −|angle|, and the caller adds the first angle and
+        /// wraps the sum into [−π, π].
         /// </summary>
         private static double AdjustForRevolution(int i, double currentAngle)
         {
