@@ -16,11 +16,11 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.UserControls.Simba
                 {
                     Text = "Boltec/Cabletec/Simba";
                 };
-            // This runs on every close, finished or cancelled. A loaded model receives the path
+            // This runs on every close, but only a finished wizard gives a loaded model the path
             // held on the reference, which the pages keep updated as the user picks a file.
             Closed += (sender, args) =>
                 {
-                    if (modelReference.Model != null)
+                    if (DialogResult == DialogResult.OK && modelReference.Model != null)
                     {
                         modelReference.Model.StoragePath = modelReference.StoragePath;
                     }
