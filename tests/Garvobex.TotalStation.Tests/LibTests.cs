@@ -137,6 +137,24 @@ namespace Garvobex.TotalStation.Tests
             Assert.False(new TotalStationAuthenticator(geoComHandler, logger, new MissingLibrary()).Authenticate());
         }
 
+        /// <summary>
+        /// Return codes accepted for one command are not accepted for the next, also when that
+        /// command fails.
+        /// </summary>
+        [Fact]
+        public void AcceptedReturnCodesHoldForTheNextCommandOnly()
+        {
+            var instrument = new InstrumentRefusingKeys { GeoComReturnCode = 3 };
+            var communicator = new SerialPortCommunicator(new Logger(), instrument, new ResponseParser(), new CommandStringBuilder());
+            communicator.OpenPort("COM1");
+
+            communicator.SetValidRpcReturnCodesForNextCommand(RpcReturnCode.GRC_NOTOK);
+            Assert.Throws<TotalStationGeoComReturnCodeException>(() => communicator.SendCommand(5008));
+            instrument.GeoComReturnCode = 0;
+
+            Assert.Throws<TotalStationRpcReturnCodeException>(() => communicator.SendCommand(5008));
+        }
+
         [Fact]
         public void Angle2ReplyIsParsedInOrderWhateverTheCulture()
         {
@@ -207,6 +225,7 @@ namespace Garvobex.TotalStation.Tests
             private string _reply = string.Empty;
 
             public List<string> Requests { get; } = new List<string>();
+            public int GeoComReturnCode { get; set; }
 
             public ISerialPort Create(string portName) => this;
             public bool IsOpen { get; private set; }
@@ -221,7 +240,7 @@ namespace Garvobex.TotalStation.Tests
                 var transactionId = request.Groups[2].Value;
                 _reply = request.Groups[1].Value == "5105"
                     ? "%R1P,0," + transactionId + ":0,4711\r\n"
-                    : "%R1P,0," + transactionId + ":" + (int)RpcReturnCode.GRC_NOTOK + "\r\n";
+                    : "%R1P," + GeoComReturnCode + "," + transactionId + ":" + (int)RpcReturnCode.GRC_NOTOK + "\r\n";
             }
 
             public string ReadExisting()

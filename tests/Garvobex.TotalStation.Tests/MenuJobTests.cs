@@ -134,7 +134,8 @@ namespace Garvobex.TotalStation.Tests
 
         /// <summary>
         /// Training mode (Rig Calibration Tool): after the confirmation only the two Boomer measures
-        /// stay enabled and the status bar says so; choosing it again returns to normal.
+        /// stay enabled and the status bar says so; choosing it again returns to normal. Once the
+        /// connection is lost it enables no measure.
         /// </summary>
         [Fact]
         public void TrainingMeasureModeLeavesOnlyTheBoomerMeasuresAndSwitchesBack()
@@ -157,10 +158,16 @@ namespace Garvobex.TotalStation.Tests
             {
                 mainForm.totalToolStripMenuItem.Enabled, mainForm.TotalStation.MeasureMode == MeasureMode.Normal
             });
+            mainForm.Disconnect();   // as the poller does when the station stops answering
+            MainWindowHarness.Click(mainForm, "trainingMeasureModeMenuItem");
+            UiThread.AnswerMessageBox(DialogResult.OK);
+            UiThread.WaitUntil(() => mainForm.trainingMeasureModeMenuItem.Checked, "training mode without a connection");
+            bool[] disconnected = UiThread.Invoke(() => new[] { mainForm.boomsToolStripMenuItem.Enabled, mainForm.totalToolStripMenuItem.Enabled });
             MainWindowHarness.Close(mainForm);
 
             Assert.Equal(new[] { true, true, false, false, true, true }, training);
             Assert.Equal(new[] { true, true }, normal);
+            Assert.Equal(new[] { false, false }, disconnected);
         }
 
         /// <summary>

@@ -153,6 +153,28 @@ namespace Garvobex.TotalStation.Tests
         }
 
         /// <summary>
+        /// The horizontal deviation does not depend on where the instrument points: the simulator's
+        /// readings turned so that the first lies above π, or just below a full turn, give the same
+        /// average.
+        /// </summary>
+        [Fact]
+        public void HorizontalDeviationIsTheSameWhereverTheFirstReadingLies()
+        {
+            double[] readings = { 0.009058411126888, 3.150629563206538, 0.009029571419425, 3.150611504863626 };
+            double Average(double turn)
+            {
+                var calculator = new AngleCalculator();
+                foreach (double reading in readings)
+                    calculator.AddMeasuredAngle(new MeasureAngleResult { HorizontalAngle = (reading + turn) % (2 * Math.PI) });
+                return calculator.CalculateAverageHorizontalDeviationInArcSeconds();
+            }
+
+            double unturned = Average(0);
+            Assert.Equal(unturned, Average(3.5), 6);
+            Assert.Equal(unturned, Average(2 * Math.PI - 0.0095), 6);
+        }
+
+        /// <summary>
         /// Each face's two readings are averaged on their own, to 8 significant figures; one invalid
         /// reading makes the average invalid.
         /// </summary>
