@@ -1,6 +1,6 @@
 /*
  * Stand-in for the native wrapper.dll whose CreateCheckSum(string) DatabaseChecksumGenerator
- * (001_GarvobexTotalStationLib/src/Common/DatabaseChecksumGenerator.cs) P/Invokes to seal a
+ * (Garvobex.TotalStation.Lib/src/Common/DatabaseChecksumGenerator.cs) P/Invokes to seal a
  * generated database file (";"-comment header, "NAME indices = value" lines) with a checksum.
  *
  * CreateCheckSum appends one line to the file: "; Checksum: XXXXXXXX", the CRC-32 (IEEE 802.3,
