@@ -31,7 +31,7 @@ namespace Garvobex.TotalStation.Tests
     /// </summary>
     public class ScooptramDemoFixpointJobTests : IDisposable
     {
-        private readonly string _directory = Path.Combine(Path.GetTempPath(), "j3-" + Guid.NewGuid().ToString("N"));
+        private readonly string _directory = Path.Combine(Path.GetTempPath(), "scooptram-" + Guid.NewGuid().ToString("N"));
 
         public ScooptramDemoFixpointJobTests()
         {

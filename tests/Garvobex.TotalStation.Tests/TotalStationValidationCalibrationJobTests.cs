@@ -27,7 +27,7 @@ namespace Garvobex.TotalStation.Tests
     /// </summary>
     public class TotalStationValidationCalibrationJobTests : IDisposable
     {
-        private readonly string _directory = Path.Combine(Path.GetTempPath(), "j4-" + Guid.NewGuid().ToString("N"));
+        private readonly string _directory = Path.Combine(Path.GetTempPath(), "validation-" + Guid.NewGuid().ToString("N"));
 
         public TotalStationValidationCalibrationJobTests()
         {
