@@ -33,7 +33,6 @@ namespace Authentication
 		/// </summary>
 		public string GetAuthenticationKey(SequenceNumberGeneratorC* poSequenceGenerator)
 		{
-			string strKey;
 			bool bSuccess;
 			String pszRetVal = null;
 
@@ -48,8 +47,7 @@ namespace Authentication
 					return pszRetVal;
 			}
 
-			strKey = "";
-			return strKey;
+			return "";
 		}
 
         public string GetAuthenticationKey()

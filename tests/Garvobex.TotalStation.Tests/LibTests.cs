@@ -41,7 +41,7 @@ namespace Garvobex.TotalStation.Tests
 
             // Every overload takes the next point.
             AssertPoint(1, 0, 0, simulator.MeasurePoint(new PrismSettings()));
-            AssertPoint(0, 2, 0, simulator.MeasurePoint(shouldTurnOffLaserAfterMeasure: false));
+            AssertPoint(0, 2, 0, simulator.MeasurePoint(fineAdjust: false));
             Assert.Equal(0.1, simulator.MeasureAngle().HorizontalAngle);
             Assert.Equal(0.2, simulator.MeasureAngle().HorizontalAngle);
             AssertPoint(0, 0, 3, simulator.MeasurePoint(new PrismSettings(), true));

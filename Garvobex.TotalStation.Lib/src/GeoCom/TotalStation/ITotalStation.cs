@@ -95,10 +95,10 @@ namespace Garvobex.TotalStation.Lib.GeoCom.TotalStation
         /// <br />Performs a point measurement</br>
         /// <br />MEASPOINTID is changed by this method</br>        
         /// </summary>
-        /// <param name="shouldTurnOffLaserAfterMeasure">The instrument takes it as the fine-adjust switch; false
+        /// <param name="fineAdjust">The instrument takes it as the fine-adjust switch; false
         /// for a reflectorless measure with the laser pointer left on.</param>
         /// <returns></returns>
-        AcPoint MeasurePoint(bool shouldTurnOffLaserAfterMeasure);
+        AcPoint MeasurePoint(bool fineAdjust);
 
         /// <summary>
         /// <br />Performs a measure point using the supplied prism settings to get the options right</br>

@@ -121,11 +121,8 @@ namespace Garvobex.TotalStation.Lib.GeoCom.TotalStation {
                 const double ThresholdInGon = 0.027;
                 var incline = angle.Incline;
 
-                var varCrossIncline = incline.dCrossIncline;
-                var varLengthIncline = incline.dLengthIncline;
-
-                var crossInclineInGon = TsMath.RadiansToGon(varCrossIncline);
-                var lengthInclineInGon = TsMath.RadiansToGon(varLengthIncline);
+                var crossInclineInGon = TsMath.RadiansToGon(incline.dCrossIncline);
+                var lengthInclineInGon = TsMath.RadiansToGon(incline.dLengthIncline);
 
                 return crossInclineInGon < ThresholdInGon && lengthInclineInGon < ThresholdInGon
                        && crossInclineInGon > -ThresholdInGon && lengthInclineInGon > -ThresholdInGon;

@@ -99,12 +99,10 @@ namespace Garvobex.TotalStation.Lib.GeoCom.TotalStation
             var cfg = _totalStation.GetDeviceConfiguration();
             // The configuration is logged after the call, as one line for the class and one line
             // per device type; an empty DeviceTypes list gives only the class line.
-            string text = "Class: " + cfg.DeviceClass.Description;
-            _logger.LogLine(text);
+            _logger.LogLine("Class: " + cfg.DeviceClass.Description);
             foreach (var type in cfg.DeviceTypes)
             {
-                string text2 = type.Description + ": " + type.Available.ToString();
-                _logger.LogLine(text2);
+                _logger.LogLine(type.Description + ": " + type.Available.ToString());
             }
             return cfg;
         }

@@ -103,7 +103,7 @@ namespace Garvobex.TotalStation.Lib.GeoCom.TotalStation
 
         #region Measuring
 
-        public AcPoint MeasurePoint(bool shouldTurnOffLaserAfterMeasure)
+        public AcPoint MeasurePoint(bool fineAdjust)
         {
             return MeasureNextPoint();
         }

@@ -134,11 +134,11 @@ namespace Garvobex.TotalStation.Lib.GeoCom.TotalStation
             }
         }
 
-        public AcPoint MeasurePoint(bool shouldTurnOffLaserAfterMeasure)
+        public AcPoint MeasurePoint(bool fineAdjust)
         {
             lock (_lock)
             {
-                return _totalStation.MeasurePoint(shouldTurnOffLaserAfterMeasure);
+                return _totalStation.MeasurePoint(fineAdjust);
             }
         }
 

@@ -22,10 +22,10 @@ namespace Garvobex.TotalStation.Lib.UserControls.Validation
 
             // Only the local copy has commas swapped; with ReplaceComma, "1,5" is matched as "1.5"
             // while the control keeps its text.
-            var regEx = Control.Text;
+            var textToMatch = Control.Text;
             if (ReplaceComma)
             {
-                regEx = regEx.Replace(",", ".");
+                textToMatch = textToMatch.Replace(",", ".");
             }
 
             // A required field with an empty pattern passes on the base check alone.
@@ -39,7 +39,7 @@ namespace Garvobex.TotalStation.Lib.UserControls.Validation
             try
             {
                 var regex = new Regex(RegularExpression);
-                return regex.IsMatch(regEx);
+                return regex.IsMatch(textToMatch);
             }
             catch
             {

@@ -139,7 +139,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.RigLaser
             _totalStation.TurnOnLaserPointer(true); // Med positioneringslasern.
             _totalStation.SetReflectorLess();   // Med den distansmätande lasern (som är ett flöde).
 
-            AcPoint firstMeasure = _totalStation.MeasurePoint(shouldTurnOffLaserAfterMeasure: false);
+            AcPoint firstMeasure = _totalStation.MeasurePoint(fineAdjust: false);
             double instrumentLength = firstMeasure.Length;
             double sideDistance = 0.3;  // 30 cm to right.
             double topDistance = 0.3; // 30 cm over.
@@ -153,7 +153,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.RigLaser
 
             // flytta höger
             _totalStation.SetReflectorLess();
-            AcPoint level1Measure = _totalStation.MeasurePoint(shouldTurnOffLaserAfterMeasure: false); // Detta är en ny punkt i planet.
+            AcPoint level1Measure = _totalStation.MeasurePoint(fineAdjust: false); // Detta är en ny punkt i planet.
 
             // flytta upp
             double deltaVerticalAngle = -Math.Atan(topDistance / instrumentLength);
@@ -164,7 +164,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.RigLaser
             _totalStation.MakePositioning(positioningHorizontalAngle, positioningVerticalAngle);
 
             _totalStation.SetReflectorLess();
-            AcPoint level2Measure = _totalStation.MeasurePoint(shouldTurnOffLaserAfterMeasure: false); // Detta är en ny punkt i planet.
+            AcPoint level2Measure = _totalStation.MeasurePoint(fineAdjust: false); // Detta är en ny punkt i planet.
 
 
             /* Steg 3: Räkn ut planet. */
@@ -185,7 +185,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.RigLaser
 
             _totalStation.MakePositioning(anglesOfIntersectionBetweenRayAndPlane.HorizontalAngle, anglesOfIntersectionBetweenRayAndPlane.VerticalAngle);
             _totalStation.SetReflectorLess();
-            AcPoint firstMeasureFromLaserPoint = _totalStation.MeasurePoint(shouldTurnOffLaserAfterMeasure: false);
+            AcPoint firstMeasureFromLaserPoint = _totalStation.MeasurePoint(fineAdjust: false);
             AcPoint firstMeasureVector = firstMeasureFromLaserPoint - _measureData.Laser;
             // Only the Y/Z offset counts. For example, an offset of (5.0, 0.003, 0.004) gives 5
             // mm.
