@@ -32,7 +32,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.AutoBackup
         public List<MeasureData> LoadAllBackups()
         {
             // Stays null if loading throws, so callers get null, not an empty list, on failure.
-            List<MeasureData> list = null;
+            List<MeasureData> backups = null;
             var loadBackupResult = true;
 
             // Exceptions are only flagged here; the error box is shown after the progress dialog
@@ -41,7 +41,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.AutoBackup
             {
                 try
                 {
-                    list = GetBackupsFromDiscAndDeleteOldBackups();
+                    backups = GetBackupsFromDiscAndDeleteOldBackups();
                 }
                 catch (Exception)
                 {
@@ -54,7 +54,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.AutoBackup
                 ShowLoadAutoBackupError();
             }
 
-            return list;
+            return backups;
         }
 
         private void ShowLoadAutoBackupError()

@@ -79,7 +79,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.Forms
             }
             // This is stored before the boom check. A rejected OK can leave RhsUsage already set
             // on the series.
-            _measureSeries.RhsUsage = (RhsUsage)(((ComboBoxItem<RhsUsage>)comboBoxRhsUsage.SelectedItem).Value);
+            _measureSeries.RhsUsage = ((ComboBoxItem<RhsUsage>)comboBoxRhsUsage.SelectedItem).Value;
 
             if (comboBoxBoomIndex.SelectedIndex == 0)
             {

@@ -57,16 +57,16 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 			// scale with it.
 			_sizeUpFactor = sizeUpFactor;
 			InitializeVariables(prismType);
-			List<ClickablePoint> list = new List<ClickablePoint>();
+			List<ClickablePoint> clickablePoints = new List<ClickablePoint>();
 			// The frame and scale are drawn even when there are no measures. Lines and tolerance
 			// markers need _measures.
 			DrawChartChrome(g, area, deflectionChartMode, prismType);
 			if (_measures != null)
 			{
 				MeasureIndexCollection measureIndexesOutOfTolerance = _measures.CalculateMeasureIndexesOutOfTolerance();
-				DrawChartLines(g, area, prismType, list, deflectionChartMode, measureIndexesOutOfTolerance);
+				DrawChartLines(g, area, prismType, clickablePoints, deflectionChartMode, measureIndexesOutOfTolerance);
 			}
-			return list;
+			return clickablePoints;
 		}
 
 		private void DrawChartChrome(Graphics g, RectangleF area, DeflectionChartMode deflectionChartMode, PrismType prismType)
@@ -126,13 +126,13 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 		{
 			// Margins are left 40, right 15, top 25 and bottom 10, scaled and rounded. For
 			// example, a 400x300 area at factor 1 gives a chart at (40,25) sized 345x265.
-			int num = Convert.ToInt32(40f * _sizeUpFactor);
-			int num2 = Convert.ToInt32(15f * _sizeUpFactor);
-			int num3 = Convert.ToInt32(10f * _sizeUpFactor);
-			int num4 = Convert.ToInt32(25f * _sizeUpFactor);
-			int height = Convert.ToInt32(area.Height) - num4 - num3;
-			int width = Convert.ToInt32(area.Width) - num - num2;
-			return new RectangleF(new PointF(area.Left + (float)num, area.Top + (float)num4), new SizeF(width, height));
+			int leftMargin = Convert.ToInt32(40f * _sizeUpFactor);
+			int rightMargin = Convert.ToInt32(15f * _sizeUpFactor);
+			int bottomMargin = Convert.ToInt32(10f * _sizeUpFactor);
+			int topMargin = Convert.ToInt32(25f * _sizeUpFactor);
+			int height = Convert.ToInt32(area.Height) - topMargin - bottomMargin;
+			int width = Convert.ToInt32(area.Width) - leftMargin - rightMargin;
+			return new RectangleF(new PointF(area.Left + (float)leftMargin, area.Top + (float)topMargin), new SizeF(width, height));
 		}
 
 		private void DrawChartLines(Graphics g, RectangleF area, PrismType prismType, List<ClickablePoint> clickablePointsList, DeflectionChartMode deflectionChartMode, MeasureIndexCollection measureIndexesOutOfTolerance)
@@ -140,7 +140,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 			RectangleF chartArea = GetChartArea(area);
 			PixelRatio pixelRatios = GetPixelRatios(chartArea, prismType);
 			// Marker radius is 3 px scaled; at factor 2 it is 6.
-			int num = Convert.ToInt32(Math.Round(3f * _sizeUpFactor));
+			int markerSize = Convert.ToInt32(Math.Round(3f * _sizeUpFactor));
 			for (int i = 0; i < _measures.Count; i++)
 			{
 				FeedMeasures feedMeasures = _measures[i];
@@ -148,17 +148,16 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 				// measured.
 				if (feedMeasures.AllValuesIsMeasured)
 				{
-					DrawInterpolatedLines(g, prismType, feedMeasures, i, chartArea, pixelRatios, num);
+					DrawInterpolatedLines(g, prismType, feedMeasures, i, chartArea, pixelRatios, markerSize);
 				}
-				IEnumerable<ClickablePoint> collection = DrawMeasuredPositions(g, prismType, deflectionChartMode, measureIndexesOutOfTolerance, num, pixelRatios, chartArea, i, feedMeasures);
-				clickablePointsList.AddRange(collection);
+				clickablePointsList.AddRange(DrawMeasuredPositions(g, prismType, deflectionChartMode, measureIndexesOutOfTolerance, markerSize, pixelRatios, chartArea, i, feedMeasures));
 			}
 		}
 
 		private IEnumerable<ClickablePoint> DrawMeasuredPositions(Graphics g, PrismType prismType, DeflectionChartMode deflectionChartMode, MeasureIndexCollection measureIndexesOutOfTolerance, int markerSize, PixelRatio pixelRatios, RectangleF chartArea, int i, FeedMeasures feedMeasures)
 		{
-			List<ClickablePoint> list = new List<ClickablePoint>();
-			AcPoint a = default(AcPoint);
+			List<ClickablePoint> clickablePoints = new List<ClickablePoint>();
+			AcPoint previousPosition = default(AcPoint);
 			for (int j = 0; j < feedMeasures.Count; j++)
 			{
 				// Drawing stops at the first unmeasured point. Only the leading run of measured
@@ -168,28 +167,27 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 					break;
 				}
 				AcPoint currentPosition = GetCurrentPosition(prismType, i, j, chartArea, pixelRatios, _measures);
-				// The first point gets the boom label instead of a connecting line, so a is only
-				// read from j = 1 on.
+				// The first point gets the boom label instead of a connecting line, so previousPosition
+				// is only read from j = 1 on.
 				if (j == 0)
 				{
 					DrawBoomPositionString(g, i, currentPosition);
 				}
 				else
 				{
-					g.DrawLine(_linePen, (PointF)a, (PointF)currentPosition);
+					g.DrawLine(_linePen, (PointF)previousPosition, (PointF)currentPosition);
 				}
 				DrawMeasuredPoint(g, markerSize, currentPosition);
 				DrawMeasuredPointMarker(g, prismType, deflectionChartMode, measureIndexesOutOfTolerance, markerSize, i, currentPosition, j);
-				ClickablePoint item = new ClickablePoint
+				clickablePoints.Add(new ClickablePoint
 				{
 					GuiPoint = currentPosition,
 					BoomIndex = i,
 					FeedIndex = j
-				};
-				list.Add(item);
-				a = currentPosition;
+				});
+				previousPosition = currentPosition;
 			}
-			return list;
+			return clickablePoints;
 		}
 
 		private void DrawMeasuredPointMarker(Graphics g, PrismType prismType, DeflectionChartMode deflectionChartMode, MeasureIndexCollection measureIndexesOutOfTolerance, int markerSize, int i, AcPoint position, int j)
@@ -218,13 +216,12 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 		{
 			// Labels are one-based (BP1 for index 0). Each sits left of the first point and is
 			// centred vertically on it.
-			string s = "BP";
-			string text = s + (i + 1);
-			SizeF sizeF = g.MeasureString(text, _font);
+			string text = "BP" + (i + 1);
+			SizeF textSize = g.MeasureString(text, _font);
 			PointF point = new PointF
 			{
-				X = (float)position.X - sizeF.Width - 5f * _sizeUpFactor,
-				Y = (float)position.Y - sizeF.Height / 2f
+				X = (float)position.X - textSize.Width - 5f * _sizeUpFactor,
+				Y = (float)position.Y - textSize.Height / 2f
 			};
 			g.DrawString(text, _font, Brushes.Black, point);
 		}
@@ -271,16 +268,16 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 		{
 			// A tick every 10 mm of deflection. For example, height 265 with a 100 mm scale gives
 			// 2.65 px/mm, so a tick every 26.5 px.
-			float num = (float)pixelRatios.VerticalPerMillimeter * 10f;
-			float num2 = 0f;
-			while (num2 < chartArea.Height)
+			float tickSpacing = (float)pixelRatios.VerticalPerMillimeter * 10f;
+			float tickOffset = 0f;
+			while (tickOffset < chartArea.Height)
 			{
-				float num3 = _sizeUpFactor * 2f;
-				float num4 = chartArea.Left - num3;
-				float num5 = chartArea.Left + num3;
-				float num6 = chartArea.Top + num2;
-				g.DrawLine(_grayPen, num4, num6, num5, num6);
-				num2 += num;
+				float tickHalfLength = _sizeUpFactor * 2f;
+				float tickStartX = chartArea.Left - tickHalfLength;
+				float tickEndX = chartArea.Left + tickHalfLength;
+				float tickY = chartArea.Top + tickOffset;
+				g.DrawLine(_grayPen, tickStartX, tickY, tickEndX, tickY);
+				tickOffset += tickSpacing;
 			}
 		}
 
@@ -296,19 +293,19 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 
 		private int GetLargestDeflection(PrismType prismType)
 		{
-			int num = 0;
+			int largestDeflection = 0;
 			if (_measures != null)
 			{
-				num = _measures.GetLargestDeflectionMillimeter(prismType);
+				largestDeflection = _measures.GetLargestDeflectionMillimeter(prismType);
 			}
 			// Minimum scale is 30 mm for feed and 100 mm for boom, so small deflections are never
 			// stretched to full height.
-			int num2 = ((prismType == PrismType.Boom) ? 30 : 100);
-			if (num < num2)
+			int minimumDeflection = ((prismType == PrismType.Boom) ? 30 : 100);
+			if (largestDeflection < minimumDeflection)
 			{
-				num = num2;
+				largestDeflection = minimumDeflection;
 			}
-			return num;
+			return largestDeflection;
 		}
 
 		private double GetTotalFeedDistance()

@@ -57,10 +57,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 
 		private void InitStateHandler()
 		{
-			IInvokeHandler instance = InvokeHandlerSingleton.Instance;
-			ILogger logger = _logger;
-			ITotalStation totalStation = _mainForm.TotalStation;
-			_stateHandler = new DeflectionStateHandler(instance, totalStation, logger);
+			_stateHandler = new DeflectionStateHandler(InvokeHandlerSingleton.Instance, _mainForm.TotalStation, _logger);
 			_stateHandler.MeasurementCompleted += StateHandlerMeasurementCompleted;
 			_stateHandler.MeasuringMessageChanged += MeasuringMessageChanged;
 		}
@@ -310,7 +307,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 		public void ExportDatabaseFile(string fileName)
 		{
 			// The file gateway gets a null logger, so nothing from it is logged.
-			Atlas.Common.Io.FileGateway fileGateway = new Atlas.Common.Io.FileGateway((Atlas.Common.Logging.ILogger)new Atlas.Common.Logging.NullLogger());
+			Atlas.Common.Io.FileGateway fileGateway = new Atlas.Common.Io.FileGateway(new Atlas.Common.Logging.NullLogger());
 			Atlas.Common.Utils.TimeService timeService = new Atlas.Common.Utils.TimeService();
 			DatabaseChecksumGenerator databaseChecksumGenerator = new DatabaseChecksumGenerator();
 			DatabaseFileCreator databaseFileCreator = new DatabaseFileCreator(fileGateway, timeService, databaseChecksumGenerator);

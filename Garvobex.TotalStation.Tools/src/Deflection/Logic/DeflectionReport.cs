@@ -154,10 +154,10 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
                     // Cells for positions that are not measured stay blank.
                     if (measures[boomMeasureIndex][feedIndex].BoomData.IsMeasured)
                     {
-                        int dividedByHundred = measures.GetDeflectionAtIndexMillimeter(boomMeasureIndex, feedIndex,
+                        int deflectionMillimeter = measures.GetDeflectionAtIndexMillimeter(boomMeasureIndex, feedIndex,
                             PrismType.Boom);
                         table.Cell(boomRow, feedIndex + 3).Select();
-                        SelectionText = dividedByHundred.ToString();
+                        SelectionText = deflectionMillimeter.ToString();
                     }
                 }
 
@@ -201,13 +201,13 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
             // aspect ratio. The scale is 2000/473 ≈ 4.228, so the height is 1100/4.228 ≈ 260.2
             // points.
             var rect = new RectangleF(0f, 0f, 2000, 1100);
-            var imageSizeInPixels = new Bitmap(Convert.ToInt32(rect.Width), Convert.ToInt32(rect.Height));
-            var graphics = Graphics.FromImage(imageSizeInPixels);
+            var chartBitmap = new Bitmap(Convert.ToInt32(rect.Width), Convert.ToInt32(rect.Height));
+            var graphics = Graphics.FromImage(chartBitmap);
 
             drawer.DrawChartAndReturnDrawnPoints(graphics, rect, DeflectionChartMode.Document, prismType, 3.0f);
 
             InsertGarvobexBarTable(title);
-            Word.InlineShape inlineShape = InsertBitmap(imageSizeInPixels);
+            Word.InlineShape inlineShape = InsertBitmap(chartBitmap);
             inlineShape.Width = 473f;
             double scaleFactor = rect.Width / inlineShape.Width;
             inlineShape.Height = (float)(rect.Height / scaleFactor);
@@ -226,8 +226,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
 
         private Word.Table InsertGarvobexBoxTable(string title, string content, int? height = null)
         {
-            Word.Table table = InsertBoxTable(title, content, GarvobexColors.Secondary.WarmGrey4.ToDrawingColor(), height);
-            return table;
+            return InsertBoxTable(title, content, GarvobexColors.Secondary.WarmGrey4.ToDrawingColor(), height);
         }
     }
 }

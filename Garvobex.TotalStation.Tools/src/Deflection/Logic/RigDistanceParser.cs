@@ -16,7 +16,7 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
         /// </summary>
         public List<RigDistances> Parse(XElement rigDistancesNode)
         {
-            var list = new List<RigDistances>();
+            var parsedRigDistances = new List<RigDistances>();
 
             foreach (var rigDistanceNode in rigDistancesNode.Descendants("rigdistance"))
             {
@@ -35,9 +35,9 @@ namespace Garvobex.TotalStation.Tools.Deflection.Logic
                 var feedDistances = ParseToDoubleArray(feedValues);
                 rigDistances.FeedDistances.AddRange(feedDistances);
 
-                list.Add(rigDistances);
+                parsedRigDistances.Add(rigDistances);
             }
-            return list;
+            return parsedRigDistances;
         }
 
         private double[] ParseToDoubleArray(string str)
