@@ -25,16 +25,16 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Boltec
         /// </summary>
         protected override void BuildMeasureDataString(StringBuilder sb, IMeasureData measureData)
         {
-            var measureData2 = (BoltecMeasureData)measureData;
+            var boltecMeasureData = (BoltecMeasureData)measureData;
 
-            BuildLine(sb, 0, measureData2.LeftPrism.X);
-            BuildLine(sb, 0, measureData2.LeftPrism.X);
-            BuildLine(sb, 1, measureData2.LeftPrism.Y);
-            BuildLine(sb, 2, measureData2.LeftPrism.Z);
+            BuildLine(sb, 0, boltecMeasureData.LeftPrism.X);
+            BuildLine(sb, 0, boltecMeasureData.LeftPrism.X);
+            BuildLine(sb, 1, boltecMeasureData.LeftPrism.Y);
+            BuildLine(sb, 2, boltecMeasureData.LeftPrism.Z);
 
-            BuildLine(sb, 3, measureData2.RightPrism.X);
-            BuildLine(sb, 4, measureData2.RightPrism.Y);
-            BuildLine(sb, 5, measureData2.RightPrism.Z);
+            BuildLine(sb, 3, boltecMeasureData.RightPrism.X);
+            BuildLine(sb, 4, boltecMeasureData.RightPrism.Y);
+            BuildLine(sb, 5, boltecMeasureData.RightPrism.Z);
 
             sb.AppendLine("DBI_CC_TSN_STATUS_CALIB_UNRELIABLE 0 0 = 0");
         }

@@ -23,23 +23,23 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoltecCabletecSimb
         protected override void BuildMeasureDataString(StringBuilder sb, IMeasureData measureData)
         {
             // Throws InvalidCastException for any other measure data type.
-            var geminiMeasureData = (BoltecCabletecSimbaMeasureData) measureData;
+            var boltecCabletecSimbaMeasureData = (BoltecCabletecSimbaMeasureData) measureData;
             sb.Append(";");
             sb.Append(Environment.NewLine);
             var counter = 0;
-            BuildLine(sb, counter, geminiMeasureData.LeftPrism.X);
-            BuildLine(sb, counter++, geminiMeasureData.LeftPrism.X);
-            BuildLine(sb, counter++, geminiMeasureData.LeftPrism.Y);
-            BuildLine(sb, counter++, geminiMeasureData.LeftPrism.Z);
-            BuildLine(sb, counter++, geminiMeasureData.RightPrism.X);
-            BuildLine(sb, counter++, geminiMeasureData.RightPrism.Y);
-            BuildLine(sb, counter++, geminiMeasureData.RightPrism.Z);
+            BuildLine(sb, counter, boltecCabletecSimbaMeasureData.LeftPrism.X);
+            BuildLine(sb, counter++, boltecCabletecSimbaMeasureData.LeftPrism.X);
+            BuildLine(sb, counter++, boltecCabletecSimbaMeasureData.LeftPrism.Y);
+            BuildLine(sb, counter++, boltecCabletecSimbaMeasureData.LeftPrism.Z);
+            BuildLine(sb, counter++, boltecCabletecSimbaMeasureData.RightPrism.X);
+            BuildLine(sb, counter++, boltecCabletecSimbaMeasureData.RightPrism.Y);
+            BuildLine(sb, counter++, boltecCabletecSimbaMeasureData.RightPrism.Z);
             // The three centre prism coordinates are written only when they were measured.
-            if (geminiMeasureData.HasCenterPrismMeasurements)
+            if (boltecCabletecSimbaMeasureData.HasCenterPrismMeasurements)
             {
-                BuildLine(sb, counter++, geminiMeasureData.CenterPrism.X);
-                BuildLine(sb, counter++, geminiMeasureData.CenterPrism.Y);
-                BuildLine(sb, counter++, geminiMeasureData.CenterPrism.Z);
+                BuildLine(sb, counter++, boltecCabletecSimbaMeasureData.CenterPrism.X);
+                BuildLine(sb, counter++, boltecCabletecSimbaMeasureData.CenterPrism.Y);
+                BuildLine(sb, counter++, boltecCabletecSimbaMeasureData.CenterPrism.Z);
             }
             
             // The unreliable flag is always written as 0.

@@ -102,8 +102,8 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoltecCabletecSimb
                     if (_measurementModel.UtilizeThreePrisms && !_measurementModel.MeasureAllThreePrismsInOneSequence && _measurementModel.NewMeasurement)
                     {
                         SaveMeasurementModel();
-                        _invokeHandler.Invoke((Action)(() => 
-                            MessageBox.Show(Resources.MEASUREMENT_STORED, Resources.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk)));
+                        _invokeHandler.Invoke(() => 
+                            MessageBox.Show(Resources.MEASUREMENT_STORED, Resources.INFORMATION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk));
                     }
                     else
                     {

@@ -202,12 +202,12 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoomerFaro3Prisms
             {
                 // The message box is shown through the invoke handler so that it opens on the UI
                 // thread.
-                _invokeHandler.Invoke((Action)(() =>
+                _invokeHandler.Invoke(() =>
                                                    {
                                                        MessageBox.Show(string.Format(
                                                            Resources.MSG_VERTICAL_ANGLE_TO_LARGE,
                                                            "(" + verticalAngle1.ToString("0.000", CultureInfo.InvariantCulture) + "°)"));
-                                                   }));
+                                                   });
                 // Going back to RearLaser1 means both lasers must be measured again, because the
                 // angle depends on the pair.
                 _measureData.State = BoomerFaro3PrismsState.RearLaser1;
@@ -321,12 +321,12 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoomerFaro3Prisms
             verticalAngle2 = AcCalculations2D.ConvertToDegrees(verticalAngle2);
             if (Math.Abs(verticalAngle2) > validErrorMargin)
             {
-                _invokeHandler.Invoke((Action)(()=>
+                _invokeHandler.Invoke(()=>
                                                    {
                                                        MessageBox.Show(string.Format(
                                                            Resources.MSG_VERTICAL_ANGLE_TO_LARGE,
                                                            "(" + verticalAngle2.ToString("0.000", CultureInfo.InvariantCulture) + "°)"));
-                                                   }));
+                                                   });
                 _measureData.State = BoomerFaro3PrismsState.RearLaser2;
             }
             else
@@ -373,12 +373,12 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoomerFaro3Prisms
             {
                 // On failure the state stays at RearRightPrism2, so only this prism is measured
                 // again.
-                _invokeHandler.Invoke((Action)(()=>
+                _invokeHandler.Invoke(()=>
                                                    {
                                                        MessageBox.Show(string.Format(Resources.MSG_REAR_PRISM_NOT_VALID,
                                                            "(" + errorInMillimeters + "mm)"));
                                                    }
-                                              ));
+                                              );
             }
             else
             {

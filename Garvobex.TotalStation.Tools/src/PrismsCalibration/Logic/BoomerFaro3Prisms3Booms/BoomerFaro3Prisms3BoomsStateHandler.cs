@@ -165,7 +165,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoomerFaro3Prisms3
             {
                 // Shown with three decimals and a '.' separator whatever the Windows culture, e.g.
                 // "(0.612°)".
-                _invokeHandler.Invoke((Action) (() => System.Windows.Forms.MessageBox.Show(string.Format(Resources.MSG_VERTICAL_ANGLE_TO_LARGE, "(" + verticalAngle1.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + "°)"))));
+                _invokeHandler.Invoke(() => System.Windows.Forms.MessageBox.Show(string.Format(Resources.MSG_VERTICAL_ANGLE_TO_LARGE, "(" + verticalAngle1.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + "°)")));
                 // A failed check goes back to RearLaser1, so both lasers are measured again, not
                 // only the front one.
                 _measureData.State = BoomerFaro3Prisms3BoomsState.RearLaser1;
@@ -266,7 +266,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoomerFaro3Prisms3
 
             if (Math.Abs(verticalAngle2) > validErrorMargin)
             {
-                _invokeHandler.Invoke((Action) (() => System.Windows.Forms.MessageBox.Show(string.Format(Resources.MSG_VERTICAL_ANGLE_TO_LARGE, "(" + verticalAngle2.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + "°)"))));
+                _invokeHandler.Invoke(() => System.Windows.Forms.MessageBox.Show(string.Format(Resources.MSG_VERTICAL_ANGLE_TO_LARGE, "(" + verticalAngle2.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + "°)")));
                 _measureData.State = BoomerFaro3Prisms3BoomsState.RearLaser2;
             }
             else
@@ -309,7 +309,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoomerFaro3Prisms3
             // the state stays on RearPrism2, so the next measure repeats this prism.
             if (errorInMillimeters > _settings.ValidErrorMarginOnRearRigPrismInMillimeter)
             {
-                _invokeHandler.Invoke((Action) (() => System.Windows.Forms.MessageBox.Show(string.Format(Resources.MSG_REAR_PRISM_NOT_VALID, "(" + errorInMillimeters + "mm)"))));
+                _invokeHandler.Invoke(() => System.Windows.Forms.MessageBox.Show(string.Format(Resources.MSG_REAR_PRISM_NOT_VALID, "(" + errorInMillimeters + "mm)")));
             }
             else
             {

@@ -128,12 +128,10 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Calibration
             var hzRaw = (rawAngle1.HzRaw + rawAngle2.HzRaw) / 2.0;
             rawAngle.HzRaw = Round(hzRaw);
 
-            // The cast makes the addition happen in double, so the sum is not computed in the
-            // field's own type before it is halved.
-            var vRaw = ((double)rawAngle1.VRaw + rawAngle2.VRaw) / 2.0;
+            var vRaw = (rawAngle1.VRaw + rawAngle2.VRaw) / 2.0;
             rawAngle.VRaw = Round(vRaw);
 
-            var angleAccuracyRaw = ((double)rawAngle1.AngleAccuracyRaw + rawAngle2.AngleAccuracyRaw) / 2.0;
+            var angleAccuracyRaw = (rawAngle1.AngleAccuracyRaw + rawAngle2.AngleAccuracyRaw) / 2.0;
             rawAngle.AngleAccuracyRaw = Round(angleAccuracyRaw);
 
             // Times are averaged with "/ 2" and are not rounded to significant figures.

@@ -37,8 +37,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.DemoFixpoint
             // Stops at the first existing file.
             foreach (string file in files)
             {
-                var combine = Path.Combine(folder, file);
-                if (File.Exists(combine))
+                if (File.Exists(Path.Combine(folder, file)))
                 {
                     return true;
                 }

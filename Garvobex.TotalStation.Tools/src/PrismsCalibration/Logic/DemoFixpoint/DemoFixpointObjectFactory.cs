@@ -46,8 +46,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.DemoFixpoint
 
         public IListViewItemCreator CreateListViewItemCreator(StateInfoCollection measureStateInfos, IMeasureData measureData, MeasurementModel measurementModel)
         {
-            var p = new DemoFixpointListViewItemCreator(measureStateInfos, measureData);
-            return p;
+            return new DemoFixpointListViewItemCreator(measureStateInfos, measureData);
         }
 
         public Tools.Capabilities.ICapabilitiesChecker CreateCapabilitiesChecker() 

@@ -47,8 +47,7 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Direction
 
         public IListViewItemCreator CreateListViewItemCreator(StateInfoCollection measureStateInfos, IMeasureData measureData, MeasurementModel measurementModel)
         {
-            var p = new DirectionListViewItemCreator(measureStateInfos, measureData);
-            return p;
+            return new DirectionListViewItemCreator(measureStateInfos, measureData);
         }
 
         public Tools.Capabilities.ICapabilitiesChecker CreateCapabilitiesChecker()

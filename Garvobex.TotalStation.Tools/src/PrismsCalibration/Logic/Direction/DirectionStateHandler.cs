@@ -127,15 +127,15 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Direction
             // Direction1 and Direction2 already hold the values corrected in Direction2.
             var relativeMeasureDirection1And2 = _measureData.Direction2 - _measureData.Direction1;
             // Vector from point 3 to point 4.
-            var relativeMeasureDirection2And4 = _measureData.Direction4 - _measureData.Direction3;
+            var relativeMeasureDirection3And4 = _measureData.Direction4 - _measureData.Direction3;
 
             // Heading of 3→4 minus heading of 1→2 in the XY plane, then wrapped. Example: 170° −
             // (−170°) = 340°, which wraps to −20°.
             _measureData.HorizontalAngleInDegrees = AcCalculations2D.AdjustAngleToMinus179And180Degrees(
-                    AcCalculations2D.ConvertToDegrees(relativeMeasureDirection2And4.GetAngleInXYplane() - relativeMeasureDirection1And2.GetAngleInXYplane()));
+                    AcCalculations2D.ConvertToDegrees(relativeMeasureDirection3And4.GetAngleInXYplane() - relativeMeasureDirection1And2.GetAngleInXYplane()));
 
             // Vertical angle of the 3→4 vector, wrapped the same way.
-            _measureData.VerticalAngle2InDegrees = AcCalculations2D.AdjustAngleToMinus179And180Degrees(AcCalculations2D.ConvertToDegrees(relativeMeasureDirection2And4.GetVerticalAngle()));
+            _measureData.VerticalAngle2InDegrees = AcCalculations2D.AdjustAngleToMinus179And180Degrees(AcCalculations2D.ConvertToDegrees(relativeMeasureDirection3And4.GetVerticalAngle()));
 
             _measureData.State = DirectionState.MeasureFinished;
             FireMeasuringMessageChanged(MeasuringMessageType.MeasureFinished);

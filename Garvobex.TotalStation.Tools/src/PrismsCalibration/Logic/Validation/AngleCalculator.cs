@@ -31,13 +31,13 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Validation
             // averages below throw InvalidOperationException.
             for (int i = 1; i < _measureAngleResults.Count; i++)
             {
-                var CalculateHorizontalDiff = _measureAngleResults.First().HorizontalAngle;
+                var firstHorizontalAngle = _measureAngleResults.First().HorizontalAngle;
                 var CurrentHorizAngle = _measureAngleResults[i].HorizontalAngle;
 
                 // Odd-indexed readings are expected about π away from the first. For example,
                 // first = 1.0 and reading = 4.1416 gives π − 4.1416 = −1.0, so the diff is 0.
                 double CurrentHorizAngleRad = AdjustForRevolution(i, CurrentHorizAngle);
-                double RadDiffHorizontalAngle = Math.IEEERemainder(Math.Abs(CalculateHorizontalDiff) + CurrentHorizAngleRad, 2 * Math.PI);
+                double RadDiffHorizontalAngle = Math.IEEERemainder(Math.Abs(firstHorizontalAngle) + CurrentHorizAngleRad, 2 * Math.PI);
 
                 diffHorizontalRadAngles.Add(Math.Abs(RadDiffHorizontalAngle));
             }
