@@ -52,7 +52,7 @@ namespace Garvobex.TotalStation.Tools.Common
         public void OpenComPort(string portName)
         {
             bool success = true;
-            _mainForm.ShowProgressBarAndDoAction(((Action)(() => success = GetOpenPortResult(portName))));
+            _mainForm.ShowProgressBarAndDoAction(() => success = GetOpenPortResult(portName));
             if (!success)
             {
                 MessageBox.Show(

@@ -16,7 +16,7 @@ namespace Garvobex.TotalStation.Tools.Firmware.Forms
             return
                 DialogResult.No ==
                    MessageBox.Show(
-                              string.Format(Res.TOO_LOW_BATTERY_FOR_FIRMWARE_UPGRADE, powerInfo.Capacity, 80),
+                              string.Format(Res.TOO_LOW_BATTERY_FOR_FIRMWARE_UPGRADE, powerInfo.Capacity, Constants.MinimumBatteryPowerLevel),
                               Res.WARNING,
                               MessageBoxButtons.YesNo,
                               MessageBoxIcon.Warning

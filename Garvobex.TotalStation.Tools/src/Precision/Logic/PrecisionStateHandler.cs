@@ -134,12 +134,12 @@ namespace Garvobex.TotalStation.Tools.Precision.Logic
             {
                 // The message box is shown through the invoke handler. The state then goes back to
                 // NavigateRearLaser, so both lasers are measured again.
-                _invokeHandler.Invoke((Action)(() => MessageBox.Show(
+                _invokeHandler.Invoke(() => MessageBox.Show(
                     string.Format(Resources.MSG_VERTICAL_ANGLE_TO_LARGE, "(" + verticalAngle.ToString("0.00", CultureInfo.InvariantCulture) + '\u00B0' + ")") + "\r\n" +
                     Resources.CURRENT_ANGLE + ": " + verticalAngle.ToString("0.00",
                     CultureInfo.InvariantCulture) + '\u00B0' + "\r\n" +
                     Resources.ERROR_LIMIT + ": " + 0.3.ToString("0.00",
-                    CultureInfo.InvariantCulture) + '\u00B0')));
+                    CultureInfo.InvariantCulture) + '\u00B0'));
                 _measureData.State = PrecisionState.NavigateRearLaser;
             }
             else
@@ -166,13 +166,13 @@ namespace Garvobex.TotalStation.Tools.Precision.Logic
             _measureData.State = PrecisionState.WaitingForMeasureSeries;
             // The handler is checked for null inside the invoked delegate, so it is read at the
             // moment it runs.
-            _invokeHandler.Invoke((Action)(() => 
+            _invokeHandler.Invoke(() => 
                 {
                     if (NavigationWasSuccessful != null)
                     {
                         NavigationWasSuccessful();
                     }
-                }));
+                });
         }
 
         public event Action NavigationWasSuccessful;
