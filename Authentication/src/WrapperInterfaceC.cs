@@ -40,6 +40,13 @@ namespace Authentication
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposeflag)
 		{
+			// The native object is destructed and its storage freed once; the calls answer no after.
+			if (this.m_poAuthLibImpl != null)
+			{
+				NativeModule.DestructAuthenticationCompilation(this.m_poAuthLibImpl);
+				NativeModule.delete(this.m_poAuthLibImpl);
+				this.m_poAuthLibImpl = null;
+			}
 		}
 
 		public void Dispose()

@@ -1,5 +1,6 @@
 // Stand-in for the module-level functions of the instrument maker's native authentication library
-// (operator new/delete, the CSensorAuthenticationCompilationC constructor and its two queries).
+// (operator new/delete, the CSensorAuthenticationCompilationC constructor, destructor and its two
+// queries).
 // The library's authentication algorithm can't be had, so this stand-in holds the session but
 // computes no session key and allows no sensor.
 namespace VALRONO
@@ -25,6 +26,11 @@ namespace VALRONO
 			*self = new CSensorAuthenticationCompilationC();
 			self->m_lSessionId = lSessionId;
 			return self;
+		}
+
+		public static void DestructAuthenticationCompilation(CSensorAuthenticationCompilationC* self)
+		{
+			self->m_lSessionId = -1;
 		}
 
 		/// <summary>

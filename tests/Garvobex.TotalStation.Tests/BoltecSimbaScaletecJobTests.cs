@@ -13,6 +13,7 @@ using Garvobex.TotalStation.Tools.Common;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Forms;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.BoltecCabletecSimba;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Direction;
+using Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Settings;
 using Garvobex.TotalStation.Tools.PrismsCalibration.UserControls;
 using Garvobex.TotalStation.Tools.PrismsCalibration.UserControls.Simba;
 using Garvobex.TotalStation.Tools.Properties;
@@ -189,6 +190,25 @@ namespace Garvobex.TotalStation.Tests
             Assert.Equal(20, data.HorizontalAngleInDegrees, 6);
             Assert.Equal(5.7106, data.VerticalAngle1InDegrees, 4);
             Assert.Equal(-2.8624, data.VerticalAngle2InDegrees, 4);
+        }
+
+        /// <summary>
+        /// The settings file keeps the Simba left and right direction prisms that the 3D prism
+        /// measurement aims with, so saving the settings (as that measurement does) loses neither.
+        /// </summary>
+        [Fact]
+        public void SettingsFileKeepsTheSimbaLeftAndRightDirectionPrisms()
+        {
+            var settings = new ApplicationSettings();
+            new ApplicationSettingsDefaults().SetDefaults(settings);
+            settings.BoltecCabletecSimba.PrismSettingsLeftDirection = new PrismSettings(0.0123);
+            settings.BoltecCabletecSimba.PrismSettingsRightDirection = new PrismSettings(BAP_PRISMTYPE.BAP_REFLECTIVE_TAPE);
+            var persistence = new ApplicationSettingsPersistence();
+
+            ApplicationSettings reloaded = persistence.LoadSettingsFromXml(persistence.CreateXml(settings));
+
+            Assert.Equal(0.0123, reloaded.BoltecCabletecSimba.PrismSettingsLeftDirection.UserPrismConstantInMeter, 6);
+            Assert.Equal(BAP_PRISMTYPE.BAP_REFLECTIVE_TAPE, reloaded.BoltecCabletecSimba.PrismSettingsRightDirection.PrismType);
         }
 
         private static TotalStationSimulator Simulator(params double[] coordinates)

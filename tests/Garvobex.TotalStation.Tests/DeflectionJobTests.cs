@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -261,6 +263,27 @@ namespace Garvobex.TotalStation.Tests
             {
                 foreach (var measureData in all)
                     File.Delete(measureData.MeasureInfo.AutoBackupFileName);
+            }
+        }
+
+        /// <summary>
+        /// A backup file that holds anything but the deflection measure data is refused while it
+        /// is read, before an object of another type is made.
+        /// </summary>
+        [Fact]
+        public void AutoBackupHoldingAnotherTypeIsRefused()
+        {
+            var file = Path.GetTempFileName();
+            try
+            {
+                using (var stream = File.Create(file))
+                    new BinaryFormatter().Serialize(stream, new Version(1, 0));
+
+                Assert.Throws<SerializationException>(() => new DeflectionMeasureDataAutoBackup().LoadBackup(file));
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
 

@@ -67,7 +67,8 @@ namespace Garvobex.TotalStation.Tests
 
         /// <summary>
         /// The tape at (1,0,0) with the odometer at 1000, then at (2,0,0) with 1100: 1 m per 100
-        /// counts; the export writes that coefficient into the database file.
+        /// counts; the export writes that coefficient into the database file. A reading dialog
+        /// closed without OK asks again instead of storing no reading.
         /// </summary>
         [Fact]
         public void OdometerMeasuresTwoPositionsAndExportsTheCoefficient()
@@ -79,7 +80,11 @@ namespace Garvobex.TotalStation.Tests
 
             MainWindowHarness.Step(mainForm);
             MainWindowHarness.Step(mainForm);
-            MainWindowHarness.Step(mainForm, () => EnterOdometer("1000"));
+            MainWindowHarness.Step(mainForm, () =>
+            {
+                UiThread.AnswerDialog<EnterValueForm>(DialogResult.Cancel);
+                EnterOdometer("1000");
+            });
             MainWindowHarness.Step(mainForm, () => EnterOdometer("1100"));
             List<string[]> rows = UiThread.Invoke(() => Rows(mainForm));
             MainWindowHarness.Step(mainForm, () => AnswerFileDialog(file));

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Garvobex.TotalStation.Tools.PrismsCalibration.Forms;
 using Garvobex.TotalStation.Tools.Properties;
 
@@ -6,15 +7,16 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Scooptram
     public class ScooptramFormsInteraction : IScooptramFormsInteraction
     {
         /// <summary>
-        /// Blocks until the modal dialog closes, then returns form.Value without checking how the
-        /// dialog was closed.
+        /// Shows the modal dialog again until a value is confirmed with OK, then returns it.
         /// </summary>
         public int GetOdometerValue()
         {
             var form = new EnterValueForm(Resources.ENTER_ODOMETER_READING_TITLE,
                                           Resources.ODOMETER_RAW_VALUE_WITH_COLON, "");
 
-            form.ShowDialog();
+            while (form.ShowDialog() != DialogResult.OK)
+            {
+            }
 
             return form.Value;
         }

@@ -132,6 +132,8 @@ namespace Garvobex.TotalStation.Tools.PrismsCalibration.Logic.Settings
             {
                 {"reardirection", _settings.BoltecCabletecSimba.PrismSettingsRearDirection},
                 {"frontdirection", _settings.BoltecCabletecSimba.PrismSettingsFrontDirection},
+                {"leftdirection", _settings.BoltecCabletecSimba.PrismSettingsLeftDirection},
+                {"rightdirection", _settings.BoltecCabletecSimba.PrismSettingsRightDirection},
                 {"rigcenter", _settings.BoltecCabletecSimba.PrismSettingsRigCenterPrism},
                 {"leftprism", _settings.BoltecCabletecSimba.PrismSettingsLeftRightPrism}
             };
