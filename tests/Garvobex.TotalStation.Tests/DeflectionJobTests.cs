@@ -146,11 +146,11 @@ namespace Garvobex.TotalStation.Tests
                     ownBackup(d).Selected = true;
                     Find<Button>(d, "buttonOK").PerformClick();
                 }, d => ownBackup(d) != null);
-                UiThread.WaitUntil(() => !newMeasurementForm.Visible, "the new measurement form to close");
+                // The backup is loaded after the form has closed.
+                UiThread.WaitUntil(() => !newMeasurementForm.Visible && tool.SeriesControlPanel.groupBoxSaveToDisc.Visible, "the backup to load");
                 var series = UiThread.Invoke(() => Find<ListView>(tool.SeriesControlPanel, "listViewMeasureSeries").Items.Cast<ListViewItem>()
                     .Select(item => string.Join(" ", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(cell => cell.Text))).ToArray());
                 Assert.Equal(new[] { "1 None " + Tools.Properties.Resources.DONE }, series);
-                Assert.True(UiThread.Invoke(() => tool.SeriesControlPanel.groupBoxSaveToDisc.Visible));
             }
             catch (Exception e)
             {

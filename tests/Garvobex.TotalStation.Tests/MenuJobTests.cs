@@ -189,11 +189,13 @@ namespace Garvobex.TotalStation.Tests
             {
                 UiThread.WaitUntil(() => File.Exists(port), "the pseudo-terminal");
 
+                int logLength = UiThread.Invoke(() => LogOf(mainForm).Length);
                 MainWindowHarness.Click(mainForm, "toolStripMenuItem4");
                 UiThread.AnswerDialog<ComPortDialog>(DialogResult.OK, dialog => Find<ComboBox>(dialog, "comboBoxComPort").SelectedItem = port);
-                UiThread.WaitUntil(() => mainForm.boomsToolStripMenuItem.Enabled, "the simulated station to connect again");
+                // The port is saved and the station disconnected after the dialog has closed.
+                UiThread.WaitUntil(() => LogOf(mainForm).Substring(logLength).Contains("Connected to TotalStation.") && mainForm.boomsToolStripMenuItem.Enabled, "the simulated station to connect again");
                 string savedPort = new ToolsSettingsRepository().Load().ComPort;
-                int logLength = UiThread.Invoke(() => LogOf(mainForm).Length);
+                logLength = UiThread.Invoke(() => LogOf(mainForm).Length);
                 MainWindowHarness.Click(mainForm, "SimulatedToolStripMenuItem");
                 UiThread.WaitUntil(() => LogOf(mainForm).Substring(logLength).Contains("Connected to TotalStation."), "the instrument to connect on " + port);
                 bool simulated = UiThread.Invoke(() => mainForm.TotalStation.IsSimulated);

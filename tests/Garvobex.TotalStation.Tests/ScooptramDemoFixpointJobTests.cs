@@ -82,7 +82,16 @@ namespace Garvobex.TotalStation.Tests
             MainWindowHarness.Step(mainForm);
             MainWindowHarness.Step(mainForm, () =>
             {
-                UiThread.AnswerDialog<EnterValueForm>(DialogResult.Cancel);
+                // The same dialog is shown again, so it is watched rather than waited on to close.
+                var dialog = UiThread.WaitForDialog<EnterValueForm>();
+                var shownAgain = false;
+                UiThread.Invoke(() =>
+                {
+                    dialog.VisibleChanged += (sender, e) => shownAgain |= dialog.Visible;
+                    dialog.DialogResult = DialogResult.Cancel;
+                    dialog.Close();
+                });
+                UiThread.WaitUntil(() => shownAgain, "the reading to be asked again");
                 EnterOdometer("1000");
             });
             MainWindowHarness.Step(mainForm, () => EnterOdometer("1100"));
